@@ -1,0 +1,9 @@
+namespace Norletec.Instruments
+{
+    public enum DeviceFileAccessModes
+    {
+        None,
+        ReadWrite,
+        ReadOnly
+    }
+}

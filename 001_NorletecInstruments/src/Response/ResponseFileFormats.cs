@@ -1,0 +1,8 @@
+namespace Norletec.Instruments.Response
+{
+    public enum ResponseFileFormats
+    {
+        Crypted,
+        Xml
+    }
+}

@@ -1,0 +1,9 @@
+namespace Norletec.Instruments.TagText
+{
+    public enum TagTextFileFormats
+    {
+        Crypted,
+
+        Xml
+    }
+}

@@ -1,0 +1,39 @@
+/*
+ * Converts OpenCloseStates between device text and enum values. Parsing ignores case, and device
+ * text is the lowercase enum name. Format gets display text from Resource.LoadString, passing the
+ * name as the second argument.
+ */
+using System;
+
+namespace Norletec.Meas
+{
+	public static class OpenCloseStatesHelper
+	{
+		public static OpenCloseStates ParseDevice(string text)
+		{
+			// Throws for null, empty or unknown text.
+			return (OpenCloseStates) Enum.Parse(typeof(OpenCloseStates), text, true);
+		}
+		
+		public static bool TryParseDevice(string text, ref OpenCloseStates value)
+		{
+			try	{
+				value = ParseDevice(text);
+				return true;
+			} catch {
+				// On failure, value keeps whatever it held before the call.
+				return false;
+			}
+		}
+		
+		public static string FormatDevice(this OpenCloseStates value)
+		{
+			return value.ToString().ToLower();
+		}
+		
+		public static string Format(this OpenCloseStates value)
+		{
+			return Resource.LoadString(value, value.ToString());
+		}
+	}
+}

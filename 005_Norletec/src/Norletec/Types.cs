@@ -1,0 +1,14 @@
+namespace Norletec
+{
+    public enum ApplicationType
+    {
+        Console,
+        Windows
+    }
+    
+    public enum ReadWriteMode
+    {
+        Read,
+        Write
+    }
+}
