@@ -102,6 +102,7 @@ namespace Norletec.Gui {
 			: base() {
 
 			InitializeComponent();
+			Program.MainForm = this;
 			// Every idle pass of the message loop calls OnIdle, so subclasses can refresh their
 			// state by overriding it.
 			EventHandler evt = (sender, e) => { OnIdle(); };

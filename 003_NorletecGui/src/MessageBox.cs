@@ -9,6 +9,7 @@
  */
 using System;
 using System.ComponentModel;
+using System.Reflection;
 using System.Drawing;
 using System.Windows.Forms;
 namespace Norletec.Gui

@@ -10,6 +10,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
+using System.Reflection;
 namespace Norletec.Gui
 {
 	[ObfuscationExcludeControls]

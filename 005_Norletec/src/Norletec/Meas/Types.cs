@@ -1,3 +1,5 @@
+using System.Reflection;
+
 namespace Norletec.Meas
 {
     [ObfuscationExcludeFields]
