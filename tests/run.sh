@@ -2,7 +2,7 @@
 # Builds the solution and runs every test under Mono and Xvfb; the last line gives the totals.
 set -uo pipefail
 cd "$(dirname "$0")/.."
-dotnet build Ppid.sln -nologo -v q || exit 1
+dotnet build Ppid.sln -nologo -v q -clp:ErrorsOnly || exit 1
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 log=$(mktemp)

@@ -71,14 +71,18 @@ namespace Norletec.Instruments.Ppid
 
                 int colidx = 0;
                 // Four bytes per pixel: red, green and blue, with the fourth byte skipped. colidx
-                // moves one column per pixel, so a 128-pixel line takes 512 bytes.
+                // moves one column per pixel, so a 128-pixel line takes 512 bytes; each pixel
+                // fills scale by scale pixels of the image.
                 for(int d = 0; d < rgbdata.Length; d += 4)
                 {
                     byte r = rgbdata[d + 0];
                     byte g = rgbdata[d + 1];
                     byte b = rgbdata[d + 2];
                     var color = Color.FromArgb(r, g, b);
-                    image.SetPixel(colidx++, y, color);
+                    for(int sy = 0; sy < scale; sy++)
+                        for(int sx = 0; sx < scale; sx++)
+                            image.SetPixel(colidx * scale + sx, y * scale + sy, color);
+                    colidx++;
                 }
             }
 

@@ -1,4 +1,6 @@
+using ClosedXML.Excel;
 using Norletec.Office.Files.Excel;
+using XLWorkbook = Norletec.Office.Files.Excel.XLWorkbook;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -83,7 +85,7 @@ namespace Norletec.Instruments.Ppid {
 
 		public static void CreateLoggingDataManual(Device device, String xltemplatepath, String xlreportpath, DateTime time) {
 			System.IO.Directory.CreateDirectory(Path.GetDirectoryName(xlreportpath));
-			System.IO.File.Copy(xltemplatepath, xlreportpath);
+			System.IO.File.Copy(xltemplatepath, xlreportpath, true);
 			var book = new XLWorkbook(xlreportpath);
 
 			ApplyCommonProperties(device, book, time);
@@ -120,7 +122,7 @@ namespace Norletec.Instruments.Ppid {
 
 		public static void CreateLoggingError(Device device, String xltemplatepath, String xlreportpath, DateTime time) {
 			System.IO.Directory.CreateDirectory(Path.GetDirectoryName(xlreportpath));
-			System.IO.File.Copy(xltemplatepath, xlreportpath);
+			System.IO.File.Copy(xltemplatepath, xlreportpath, true);
 			var book = new XLWorkbook(xlreportpath);
 
 			ApplyCommonProperties(device, book, time);
@@ -187,7 +189,7 @@ namespace Norletec.Instruments.Ppid {
 
 		public static void CreateLoggingEvent(Device device, String xltemplatepath, String xlreportpath, DateTime time) {
 			System.IO.Directory.CreateDirectory(Path.GetDirectoryName(xlreportpath));
-			System.IO.File.Copy(xltemplatepath, xlreportpath);
+			System.IO.File.Copy(xltemplatepath, xlreportpath, true);
 			var book = new XLWorkbook(xlreportpath);
 
 			ApplyCommonProperties(device, book, time);
@@ -254,7 +256,7 @@ namespace Norletec.Instruments.Ppid {
 
 		public static void CreateLoggingAlarm(Device device, String xltemplatepath, String xlreportpath, DateTime time) {
 			System.IO.Directory.CreateDirectory(Path.GetDirectoryName(xlreportpath));
-			System.IO.File.Copy(xltemplatepath, xlreportpath);
+			System.IO.File.Copy(xltemplatepath, xlreportpath, true);
 			var book = new XLWorkbook(xlreportpath);
 
 			ApplyCommonProperties(device, book, time);
@@ -321,7 +323,7 @@ namespace Norletec.Instruments.Ppid {
 
 		public static void CreateSettings(Device device, String xltemplatepath, String xlreportpath, DateTime time) {
 			System.IO.Directory.CreateDirectory(Path.GetDirectoryName(xlreportpath));
-			System.IO.File.Copy(xltemplatepath, xlreportpath);
+			System.IO.File.Copy(xltemplatepath, xlreportpath, true);
 			var book = new XLWorkbook(xlreportpath);
 
 			ApplyCommonProperties(device, book, time);
@@ -334,7 +336,7 @@ namespace Norletec.Instruments.Ppid {
 
 		public static void CreateLoggingDataAuto(Device device, String xltemplatepath, String xlreportpath, DateTime time) {
 			System.IO.Directory.CreateDirectory(Path.GetDirectoryName(xlreportpath));
-			System.IO.File.Copy(xltemplatepath, xlreportpath);
+			System.IO.File.Copy(xltemplatepath, xlreportpath, true);
 			var book = new XLWorkbook(xlreportpath);
 
 			ApplyCommonProperties(device, book, time);

@@ -30,7 +30,7 @@ namespace Norletec.Instruments.Ppid
 
         #region  Public methods
 
-        public void UpdateItems(ResponseList selecteditems)
+        public void UpdateItems(ResponseList selecteditems = null)
         {
             try
             {

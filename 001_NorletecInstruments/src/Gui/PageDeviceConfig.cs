@@ -8,7 +8,6 @@ using System.Xml;
 
 using Norletec;
 using Norletec.Instruments;
-using Norletec.Communication;
 using Norletec.Gui;
 
 using MessageBox = Norletec.Gui.MessageBox;
