@@ -322,6 +322,30 @@ namespace Ppid.Pages
     {
     }
 
+    /// <summary>
+    /// Reads the page's log from the instrument; false when some log files could not be identified.
+    /// </summary>
+    protected virtual bool OnReadData(out LoggingData data, DateTime begin)
+    {
+      data = null;
+      return false;
+    }
+
+    /// <summary>
+    /// The report path suggested for a report made at time.
+    /// </summary>
+    protected virtual string OnCreateReportPath(DateTime time)
+    {
+      return null;
+    }
+
+    /// <summary>
+    /// Writes the page's report to outputpath.
+    /// </summary>
+    protected virtual void OnCreateReport(string outputpath, DateTime time)
+    {
+    }
+
     protected bool ReadData(string log_name, DateTime begin, ref LoggingData data)
     {
       string log_cmd_name = data.CommandName;

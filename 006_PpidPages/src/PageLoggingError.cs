@@ -1,13 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Ppid.Config;
-using Ppid.Content;
 
-using Norletec.Drawing;
-using Norletec.ComponentModel;
 using Norletec.IO;
-using Norletec.Windows.Forms;
 
 using Norletec.Instruments.Ppid;
 

@@ -8,7 +8,6 @@ using Norletec;
 using Norletec.Gui;
 using Norletec.Instruments;
 using Norletec.Instruments.Ppid;
-using Norletec.Instruments.Ppid.Commands;
 using Process = System.Diagnostics.Process;
 using MessageBox = Norletec.Gui.MessageBox;
 
@@ -58,7 +57,7 @@ namespace Ppid.Pages
 				if (Device == null) return;
 				//create path
 				DateTime timestamp = DateTime.Now;
-				String path = DeviceReports.CreatePath(this.Device, ProgramSettings.ReportOutputFolder, "status", timestamp);
+				String path = DeviceReports.CreatePath(Device, ProgramSettings.ReportOutputFolder, "status", timestamp);
 				//user select report path
 				SaveFileDialog outputDialog = new SaveFileDialog();
 				outputDialog.RestoreDirectory = true;
@@ -74,7 +73,7 @@ namespace Ppid.Pages
 				//run report
 				String templateSettings = ProgramSettings.TemplateSettingsPath;
 
-				DeviceReports.CreateSettings(this.Device, templateSettings, path, timestamp);
+				DeviceReports.CreateSettings(Device, templateSettings, path, timestamp);
 				_LastReportPath = path;
 				//open report
 				if (ProgramSettings.ReportOpenAfterSaving && File.Exists(ProgramSettings.ReportApplicationPath) && File.Exists(_LastReportPath))

@@ -30,8 +30,7 @@ namespace Ppid.Pages
 		protected override void OnCreateReport(string outputpath, DateTime time)
 		{
 			string template = ProgramSettings.TemplateLoggingDataAutoPath;
-			string output = OnCreateReportPath(time);
-			DeviceReports.CreateLoggingDataAuto( PageDeviceBase.Device, template, output, time );
+			DeviceReports.CreateLoggingDataAuto( PageDeviceBase.Device, template, outputpath, time );
 		}				
 		public PageLoggingDataAuto()
 		{			

@@ -12,11 +12,9 @@ namespace Ppid.Tests
 		[Fact]
 		public void MainWindowShowsCaptionStatusAndAboutBox()
 		{
-			using (MainFormBase form = new MainFormBase()) {
-				PageBase page = new PageBase();
-				form.AddPage(page);
-				form.Show();
-				Ui.Pump(100);
+			PageBase page = new PageBase();
+			using (Window window = new Window(page)) {
+				MainFormBase form = window.Form;
 				Assert.Same(form, Program.MainForm);
 				Assert.Equal(Program.Title + " (1.02.003)", form.Text);
 
@@ -64,7 +62,7 @@ namespace Ppid.Tests
 			WorkerDialog dialog = new WorkerDialog();
 			dialog.Function += context => {
 				context.Status = "Reading instrument";
-				context.Wait(0.5);
+				context.Wait(1.5);
 			};
 			Ui.OnForm<WorkerDialog>(d => shown = Ui.Find<Label>(d, "Reading instrument") == null ? null : "shown");
 			Assert.Equal(DialogResult.OK, dialog.Run());

@@ -1,9 +1,11 @@
 // Helpers for driving the windows of the program from a test: find controls, click them, and act on
 // a modal dialog once it shows.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Norletec.Gui;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -12,6 +14,12 @@ namespace Ppid.Tests
 {
 	static class Ui
 	{
+		static Ui()
+		{
+			// A failed assertion inside a window's event reaches the test instead of a dialog.
+			Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+		}
+
 		public static T Find<T>(Control root, Func<T, bool> match) where T : Control
 		{
 			foreach (Control child in root.Controls) {
@@ -21,6 +29,16 @@ namespace Ppid.Tests
 				if (found != null) return found;
 			}
 			return null;
+		}
+
+		public static List<T> FindAll<T>(Control root) where T : Control
+		{
+			List<T> found = new List<T>();
+			foreach (Control child in root.Controls) {
+				if (child is T) found.Add((T) child);
+				found.AddRange(FindAll<T>(child));
+			}
+			return found;
 		}
 
 		public static T Find<T>(Control root, string text) where T : Control
@@ -35,14 +53,15 @@ namespace Ppid.Tests
 		}
 
 		/// <summary>Runs act on the first open form of type T once it shows, while the caller blocks in a modal loop.</summary>
-		public static void OnForm<T>(Action<T> act) where T : Form
+		public static void OnForm<T>(Action<T> act, Func<T, bool> ready = null) where T : Form
 		{
 			Timer timer = new Timer { Interval = 100 };
+			int ticks = 0;
 			timer.Tick += (s, e) => {
+				if (++ticks < 5) return;
 				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-				if (form == null) return;
+				if (form == null || (ready != null && !ready(form))) return;
 				timer.Stop();
-				timer.Dispose();
 				act(form);
 			};
 			timer.Start();
@@ -56,7 +75,29 @@ namespace Ppid.Tests
 
 		public static object Field(object target, string name)
 		{
-			return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.FlattenHierarchy).GetValue(target);
+			for (Type type = target.GetType(); ; type = type.BaseType) {
+				FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+				if (field != null) return field.GetValue(target);
+			}
+		}
+	}
+
+	/// <summary>A main window holding pages, shown for a test; disposing it also forgets it as owner of dialogs.</summary>
+	class Window : IDisposable
+	{
+		public readonly MainFormBase Form = new MainFormBase();
+
+		public Window(params PageBase[] pages)
+		{
+			foreach (PageBase page in pages) Form.AddPage(page);
+			Form.Show();
+			Ui.Pump(100);
+		}
+
+		public void Dispose()
+		{
+			Form.Dispose();
+			Norletec.Program.MainForm = null;
 		}
 	}
 }
