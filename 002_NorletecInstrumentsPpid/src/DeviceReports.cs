@@ -374,7 +374,7 @@ namespace Norletec.Instruments.Ppid {
 				serialnumber = "[unknown]";
 			}
 
-			String path = folder + "\\" + "PPID " + typedesc + " " + serialnumber + " (" + time.FormatToFilenamePart() + ").xlsx";
+			String path = Path.Combine(folder, "PPID " + typedesc + " " + serialnumber + " (" + time.FormatToFilenamePart() + ").xlsx");
 			return path;
 		}
 

@@ -1178,7 +1178,7 @@ namespace Ppid.Pages
           return;
         }
 
-        var filepath = ProgramSettings.ResponsesOutputFolder + "\\Responses.xml";
+        var filepath = Path.Combine(ProgramSettings.ResponsesOutputFolder, "Responses.xml");
 
         var dir = Path.GetDirectoryName(filepath);
         Directory.CreateDirectory(dir);

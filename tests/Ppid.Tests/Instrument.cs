@@ -15,6 +15,18 @@ namespace Ppid.Tests
 			Environment.SetEnvironmentVariable("NORLETEC_CONNECTIONS", Connection);
 		}
 
+		/// <summary>Reads the instrument as "Find instrument" does and hands it to the pages.</summary>
+		public Norletec.Instruments.Ppid.Device Load()
+		{
+			var device = new Norletec.Instruments.Ppid.Device();
+			device.Connect(Connection);
+			foreach (var config in new Norletec.Instruments.Ppid.ConfigBase[] { device.DeviceStatus, device.ConfigSettings, device.ConfigFactory, device.ConfigPidFactory, device.ConfigResponseUser })
+				config.DeviceRead(device);
+			device.Disconnect();
+			Ppid.Pages.PageDeviceBase.Device = device;
+			return device;
+		}
+
 		public void Dispose()
 		{
 			Simulator.Dispose();

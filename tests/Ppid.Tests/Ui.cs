@@ -49,7 +49,26 @@ namespace Ppid.Tests
 		/// <summary>Raises Click as a mouse click does (link labels have no PerformClick).</summary>
 		public static void Click(Control control)
 		{
-			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+			LinkLabel link = control as LinkLabel;
+			if (link != null)
+				typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+			else
+				typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
+		/// <summary>Answers the next file dialog with path.</summary>
+		public static void ChooseFile(string path)
+		{
+			OnForm<Form>(dialog => {
+				Find<ComboBox>(dialog, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+				Find<Button>(dialog, b => b.Text == "Save" || b.Text == "Open").PerformClick();
+			}, dialog => dialog.GetType().Name == "DialogForm" && Find<Button>(dialog, b => b.Text == "Save" || b.Text == "Open") != null);
+		}
+
+		/// <summary>Presses the button of the next message box.</summary>
+		public static void Answer(string button)
+		{
+			OnForm<Norletec.Gui.MessageBox>(box => Find<Button>(box, b => b.Text == button && b.Visible).PerformClick());
 		}
 
 		/// <summary>Runs act on the first open form of type T once it shows, while the caller blocks in a modal loop.</summary>
@@ -59,8 +78,8 @@ namespace Ppid.Tests
 			int ticks = 0;
 			timer.Tick += (s, e) => {
 				if (++ticks < 5) return;
-				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-				if (form == null || (ready != null && !ready(form))) return;
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (ready == null || ready(f)));
+				if (form == null) return;
 				timer.Stop();
 				act(form);
 			};
@@ -71,6 +90,14 @@ namespace Ppid.Tests
 		{
 			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
 			do { Application.DoEvents(); System.Threading.Thread.Sleep(10); } while (DateTime.Now < end);
+		}
+
+		public static object Call(object target, string name, params object[] arguments)
+		{
+			for (Type type = target.GetType(); ; type = type.BaseType) {
+				MethodInfo method = type.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+				if (method != null) return method.Invoke(target, arguments);
+			}
 		}
 
 		public static object Field(object target, string name)
