@@ -88,7 +88,12 @@ namespace Ppid.Tests
 		public static void Pump(int milliseconds)
 		{
 			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-			do { Application.DoEvents(); System.Threading.Thread.Sleep(10); } while (DateTime.Now < end);
+			MethodInfo idle = typeof(Application).GetMethod("RaiseIdle", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static);
+			do {
+				Application.DoEvents();
+				idle.Invoke(null, new object[] { EventArgs.Empty });
+				System.Threading.Thread.Sleep(10);
+			} while (DateTime.Now < end);
 		}
 
 		public static object Call(object target, string name, params object[] arguments)
