@@ -24,7 +24,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
 	public class NamedCollection<T> : List<T>
 	{
 		readonly Func<T, string> _Name;
-		internal NamedCollection(Func<T, string> name) { _Name = name; }
+		readonly Action<T> _Added;
+		internal NamedCollection(Func<T, string> name, Action<T> added) { _Name = name; _Added = added; }
+		public new void Add(T item) { base.Add(item); _Added(item); }
 		public T this[string name] { get { return this.First(item => _Name(item) == name); } }
 	}
 
@@ -146,8 +148,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
 		public Chart()
 		{
-			ChartAreas = new NamedCollection<ChartArea>(a => a.Name);
-			Series = new NamedCollection<Series>(s => s.Name);
+			ChartAreas = new NamedCollection<ChartArea>(a => a.Name, a => Invalidate());
+			Series = new NamedCollection<Series>(s => s.Name, s => s.Points.Owner = this);
 			DoubleBuffered = true;
 			ResizeRedraw = true;
 		}
