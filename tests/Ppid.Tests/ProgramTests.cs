@@ -15,6 +15,7 @@ namespace Ppid.Tests
 		public void StartupOpensEachOfItsEightPages()
 		{
 			List<string> titles = new List<string>();
+			PageDeviceBase.Device = null;
 			Ui.OnForm<MainFormBase>(form => {
 				foreach (SideBarItem item in Ui.FindAll<SideBarItem>(form)) {
 					Ui.Click(item);

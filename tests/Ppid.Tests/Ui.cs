@@ -117,9 +117,11 @@ namespace Ppid.Tests
 	class Window : IDisposable
 	{
 		public readonly MainFormBase Form = new MainFormBase();
+		readonly PageBase[] _Pages;
 
 		public Window(params PageBase[] pages)
 		{
+			_Pages = pages;
 			foreach (PageBase page in pages) Form.AddPage(page);
 			Form.Show();
 			Ui.Pump(100);
@@ -127,6 +129,8 @@ namespace Ppid.Tests
 
 		public void Dispose()
 		{
+			// Pages stay subscribed to Application.Idle; hidden, they no longer act on it.
+			foreach (PageBase page in _Pages) page.Visible = false;
 			Form.Dispose();
 			Norletec.Program.MainForm = null;
 		}
