@@ -364,6 +364,8 @@ namespace Norletec.Instruments.TagText
 
 			foreach (XmlNode nd in root.ChildNodes)
 			{
+				// The count that SaveToDeviceXml writes beside the items is no item.
+				if (nd.Name == "itemcount") continue;
 				TagTextItem thisItem = TagTextItem.ParseDeviceXml(nd.InnerText);
 				result.Add(thisItem);
 			}
