@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using System.Threading;
+using Ionic.Zip;
 using Norletec.Instruments;
 using Norletec.Instruments.TagText;
 using Xunit;
@@ -38,6 +42,54 @@ namespace Ppid.Tests
 				Assert.Equal(8, DeviceXmlFile.OpenAndRead(device, "config.xml").ReadInt("display/contrast"));
 				Assert.Throws<System.NorletecException>(() => DeviceFile.Erase(device, "system.txt"));
 			}
+		}
+
+		static string Srec(string folder)
+		{
+			string path = Path.Combine(folder, "fw.srec");
+			File.WriteAllText(path, "S0030000FC\r\nS3150800000000112233445566778899AABBCCDDEEFF57\r\nS315080000100102030405060708090A0B0C0D0E0F10C1\r\nS70508000000F2\r\n");
+			return path;
+		}
+
+		[Fact]
+		public void FirmwareFilesGiveRecordsAndDescription()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "ppid-fw-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			string srec = Srec(folder);
+			Assert.Equal(2, FirmwareFile.Open(srec).SrecLines.Count);
+
+			string desc = Path.Combine(folder, "FirmwareDesc.xml");
+			File.WriteAllText(desc, "<desc><device>PPID</device><software>2.01.040</software><hardware>1.01</hardware><hardware>1.02</hardware><remarks>test</remarks></desc>");
+			string packed = Path.Combine(folder, "PPID.acifirm");
+			using (ZipFile zip = new ZipFile()) {
+				zip.Password = "fw";
+				zip.AddFile(srec, "");
+				zip.AddFile(desc, "");
+				zip.Save(packed);
+			}
+			FirmwareFile firmware = FirmwareFile.Open(packed);
+			Assert.Equal(2, firmware.SrecLines.Count);
+			Assert.Equal("PPID", firmware.Device);
+			Assert.Equal("2.01.040", firmware.Software);
+			Assert.Equal("1.02", firmware.Hardware);
+			Assert.Throws<FileNotFoundException>(() => FirmwareFile.Open(Path.Combine(folder, "none.acifirm")));
+		}
+
+		[Fact]
+		public void FirmwareUpdateReportsAMissingPort()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "ppid-fw-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			FirmwareUpdate update = new FirmwareUpdate("/dev/ttyNONE", Srec(folder));
+			ManualResetEvent done = new ManualResetEvent(false);
+			Exception error = null;
+			update.RunWorkerCompleted += (s, e) => { error = e.Error; done.Set(); };
+			update.Start();
+			Assert.True(done.WaitOne(10000));
+			Assert.Equal("Error firmware update", update.Report.Status);
+			Assert.NotNull(error);
+			Assert.False(update.Comm.IsOpen);
 		}
 
 		[Fact]
