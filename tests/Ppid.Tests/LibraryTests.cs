@@ -93,6 +93,37 @@ namespace Ppid.Tests
 		}
 
 		[Fact]
+		public void TagTextFilesSaveAndLoadInBothFormats()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "ppid-tags-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			TagTextList list = new TagTextList { new TagTextItem("Tank 1", "tank1"), new TagTextItem("Tank 2", "tank2") };
+			list.Save(Path.Combine(folder, "tags.xml"));
+			list.FileFormat = TagTextFileFormats.Crypted;
+			list.Save(Path.Combine(folder, "tags.tagtext"));
+			foreach (string file in new[] { "tags.xml", "tags.tagtext" }) {
+				TagTextList read = TagTextList.Create(Path.Combine(folder, file));
+				Assert.Equal(new[] { "Tank 1", "Tank 2" }, read.Names);
+				Assert.Equal("tank2", read.FindByName("Tank 2").StoreName);
+			}
+		}
+
+		[Fact]
+		public void CalibrationAndAlarmValuesParseAndFormat()
+		{
+			CalibParams calib = CalibParams.ParseDevice("0.1;0;9.5;10");
+			Assert.Equal(9.5, calib.UpperMeas);
+			Assert.Equal("0.10000;0.00000;9.50000;10.00000", calib.ToString());
+			CalibParams none;
+			Assert.False(CalibParams.TryParseDevice("0.1,0;9.5;10", out none));
+			Assert.Throws<System.NorletecException>(() => CalibParams.ParseDevice("1;2;3"));
+			AlarmValues alarms = AlarmValues.ParseDevice("100;50;10;20");
+			Assert.Equal(50, alarms.Low);
+			Assert.Equal("100.000;50.000;10.000;20.000", alarms.FormatDevice());
+			Assert.Throws<System.NorletecException>(() => AlarmValues.ParseDevice("100;x;10;20"));
+		}
+
+		[Fact]
 		public void TagTextsWrittenToTheInstrumentsXmlReadBack()
 		{
 			TagTextList list = new TagTextList { new TagTextItem("Tank 1", "tank1"), new TagTextItem("Tank 2", "tank2") };
