@@ -127,11 +127,15 @@ namespace Ppid.Tests
 		public void TagTextsWrittenToTheInstrumentsXmlReadBack()
 		{
 			TagTextList list = new TagTextList { new TagTextItem("Tank 1", "tank1"), new TagTextItem("Tank 2", "tank2") };
-			DeviceXmlFile file = new DeviceXmlFile("tagtext.xml");
-			list.SaveToDeviceXml(file);
-			TagTextList read = TagTextList.FromDeviceXmlText(file.Text);
-			Assert.Equal(2, read.Count);
-			Assert.Equal("Tank 2", read[1].Name);
+			using (Instrument instrument = new Instrument())
+			using (Device device = Device.CreateAndConnect(instrument.Connection)) {
+				DeviceXmlFile file = DeviceXmlFile.OpenAndRead(device, "config.xml");
+				list.SaveToDeviceXml(file);
+				file.Save(device);
+				Assert.Equal(list.Names, TagTextList.CreateFromDeviceXml(DeviceXmlFile.OpenAndRead(device, "config.xml")).Names);
+				TagTextList read = TagTextList.FromDeviceXmlText(DeviceXmlFile.OpenAndRead(device, "config.xml").Text);
+				Assert.Equal(list.Names, read.Names);
+			}
 		}
 	}
 }
