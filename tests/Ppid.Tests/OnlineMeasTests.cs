@@ -21,11 +21,6 @@ namespace Ppid.Tests
 			_Instrument = instrument;
 		}
 
-		static string Text(Control page, string field)
-		{
-			return ((Control) Ui.Field(page, field)).Text;
-		}
-
 		static void Mouse(Control chart, string method, int x, int y)
 		{
 			typeof(Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
@@ -45,13 +40,13 @@ namespace Ppid.Tests
 				Button start = Ui.Find<Button>(page, "Start");
 				start.PerformClick();
 				Ui.Pump(2600);
-				Assert.Equal("ISOBUTENE", Text(page, "_ResultGasnameLabel"));
-				Assert.Equal("x 1.00 ( 2-Methylpropene )", Text(page, "_ResultGasDetailsLabel"));
+				Assert.Equal("ISOBUTENE", Ui.Text(page, "_ResultGasnameLabel"));
+				Assert.Equal("x 1.00 ( 2-Methylpropene )", Ui.Text(page, "_ResultGasDetailsLabel"));
 				DataTable data = (DataTable) Ui.Field(page, "_OnlineData");
 				Chart chart = (Chart) Ui.Field(page, "_Chart");
 				Assert.InRange(data.Rows.Count, 2, 4);
 				Assert.Equal(data.Rows.Count, chart.Series[0].Points.Count);
-				Assert.Equal(((double) data.Rows[data.Rows.Count - 1]["pid.signal"]).ToString("F2"), Text(page, "_ResultValueLabel"));
+				Assert.Equal(((double) data.Rows[data.Rows.Count - 1]["pid.signal"]).ToString("F2"), Ui.Text(page, "_ResultValueLabel"));
 				Assert.Equal("Stop", start.Text);
 				start.PerformClick();
 				Assert.False(PageDeviceBase.Device.Comm.IsOpen);
@@ -98,8 +93,8 @@ namespace Ppid.Tests
 				Mouse(chart, "OnMouseUp", chart.Width - 30, 40);
 				Ui.Pump(100);
 				Assert.True(area.AxisX.ScaleView.IsZoomed);
-				Assert.Equal(area.CursorX.Position.ToString("F0"), Text(page, "_ChartToolsTimeValueLabel"));
-				Assert.Equal(area.CursorY.Position.ToString("F2"), Text(page, "_ChartToolsSignalValueLabel"));
+				Assert.Equal(area.CursorX.Position.ToString("F0"), Ui.Text(page, "_ChartToolsTimeValueLabel"));
+				Assert.Equal(area.CursorY.Position.ToString("F2"), Ui.Text(page, "_ChartToolsSignalValueLabel"));
 				Assert.True(area.CursorX.Position > 0);
 				Ui.Click(Ui.Find<LinkLabel>(page, "Reset Zoom"));
 				Assert.False(area.AxisX.ScaleView.IsZoomed);

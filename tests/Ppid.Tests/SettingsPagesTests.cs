@@ -20,11 +20,6 @@ namespace Ppid.Tests
 			Directory.CreateDirectory(_Folder);
 		}
 
-		string Text(Control page, string field)
-		{
-			return ((Control) Ui.Field(page, field)).Text;
-		}
-
 		[Fact]
 		public void SettingsPageShowsTheInstrumentSavesAndOpensItsReport()
 		{
@@ -36,10 +31,10 @@ namespace Ppid.Tests
 			ProgramSettings.ReportApplicationPath = viewer;
 			PageSettings page = new PageSettings();
 			using (Window window = new Window(page)) {
-				Assert.Equal("#PP-120345", Text(page, "_SerialnumberTextBox"));
-				Assert.Equal("x 1.00 ( 2-Methylpropene )", Text(page, "_ResonseCommonNameTextBox"));
-				Assert.Equal("50 ppm", Text(page, "_AlarmLoValueTextBox"));
-				Assert.Equal("78 %", Text(page, "_AccuPercentTextBox"));
+				Assert.Equal("#PP-120345", Ui.Text(page, "_SerialnumberTextBox"));
+				Assert.Equal("x 1.00 ( 2-Methylpropene )", Ui.Text(page, "_ResonseCommonNameTextBox"));
+				Assert.Equal("50 ppm", Ui.Text(page, "_AlarmLoValueTextBox"));
+				Assert.Equal("78 %", Ui.Text(page, "_AccuPercentTextBox"));
 				Assert.Equal(System.Drawing.Color.Red, ((Control) Ui.Field(page, "_CalibUsrNextValueTextBox")).ForeColor);
 				Assert.NotEqual(System.Drawing.Color.Red, ((Control) Ui.Field(page, "_CalibStdNextValueTextBox")).ForeColor);
 
@@ -68,7 +63,7 @@ namespace Ppid.Tests
 			int count = ResponseList.ParseFromXml(_Instrument.Load().ConfigResponseUser).Count;
 			PageUserResponseList page = new PageUserResponseList();
 			using (Window window = new Window(page, new PageSettings())) {
-				Assert.Equal(count + " / 50", Text(page, "_ResponsesCountLabel"));
+				Assert.Equal(count + " / 50", Ui.Text(page, "_ResponsesCountLabel"));
 				Button accept = (Button) Ui.Field(page, "_AcceptEditButton");
 				Ui.Find<Button>(page, "Add new response").PerformClick();
 				foreach (var wrong in new[] {
@@ -80,13 +75,13 @@ namespace Ppid.Tests
 					Tuple.Create("Isopropanol", "IPA", "10.01", "Factor\nmust be between 0.10 and 10.00") }) {
 					SetEdit(page, wrong.Item1, wrong.Item2, wrong.Item3);
 					Assert.False(accept.Enabled);
-					Assert.Equal(wrong.Item4, Text(page, "_ResponseEditHintTextLabel"));
+					Assert.Equal(wrong.Item4, Ui.Text(page, "_ResponseEditHintTextLabel"));
 				}
 				SetEdit(page, "Isopropanol", "IPA", "6");
 				Assert.True(accept.Enabled);
 				accept.PerformClick();
-				Assert.Equal(count + 1 + " / 50", Text(page, "_ResponsesCountLabel"));
-				Assert.Equal("Responses ( not written to instrument )", Text(page, "_ResponsesTextLabel"));
+				Assert.Equal(count + 1 + " / 50", Ui.Text(page, "_ResponsesCountLabel"));
+				Assert.Equal("Responses ( not written to instrument )", Ui.Text(page, "_ResponsesTextLabel"));
 
 				Ui.Pump(100);
 				Ui.Find<Button>(page, "Edit response").PerformClick();
@@ -99,7 +94,7 @@ namespace Ppid.Tests
 				list.SelectedIndex = 0;
 				Ui.Pump(100);
 				Ui.Find<Button>(page, "Remove response").PerformClick();
-				Assert.Equal(count + " / 50", Text(page, "_ResponsesCountLabel"));
+				Assert.Equal(count + " / 50", Ui.Text(page, "_ResponsesCountLabel"));
 
 				Ui.Answer("No");
 				Ui.Click(Ui.FindAll<Norletec.Gui.SideBarItem>(window.Form)[1]);
@@ -122,10 +117,10 @@ namespace Ppid.Tests
 					+ "<item><ident>y</ident><common>Xylene</common><display>XYLENE</display><factor>0.40</factor></item></root>");
 				Ui.ChooseFile(Path.Combine(_Folder, "two.xml"));
 				Ui.Find<Button>(page, "Import from file").PerformClick();
-				Assert.Equal("2 / 50", Text(page, "_ResponsesCountLabel"));
+				Assert.Equal("2 / 50", Ui.Text(page, "_ResponsesCountLabel"));
 				Ui.ChooseFile(export);
 				Ui.Find<Button>(page, "Add from file").PerformClick();
-				Assert.Equal("7 / 50", Text(page, "_ResponsesCountLabel"));
+				Assert.Equal("7 / 50", Ui.Text(page, "_ResponsesCountLabel"));
 
 				Ui.Pump(100);
 				Ui.Answer("Yes");
@@ -135,7 +130,7 @@ namespace Ppid.Tests
 				Assert.Contains("<ident>User 01</ident><common>Hexane</common>", written);
 				Assert.Contains("<ident>User 07</ident><common>Ammonia</common>", written);
 				Assert.Contains("<common>2-Methylpropene</common>", _Instrument.Simulator.Answer("config.settings.read", "", out reboot));
-				Assert.Equal("Responses", Text(page, "_ResponsesTextLabel"));
+				Assert.Equal("Responses", Ui.Text(page, "_ResponsesTextLabel"));
 			}
 		}
 

@@ -88,10 +88,9 @@ namespace Ppid.Tests
 		public static void Pump(int milliseconds)
 		{
 			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-			MethodInfo idle = typeof(Application).GetMethod("RaiseIdle", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static);
 			do {
 				Application.DoEvents();
-				idle.Invoke(null, new object[] { EventArgs.Empty });
+				RaiseIdle.Invoke(null, new object[] { EventArgs.Empty });
 				System.Threading.Thread.Sleep(10);
 			} while (DateTime.Now < end);
 		}
@@ -102,6 +101,14 @@ namespace Ppid.Tests
 				MethodInfo method = type.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
 				if (method != null) return method.Invoke(target, arguments);
 			}
+		}
+
+		static readonly MethodInfo RaiseIdle = typeof(Application).GetMethod("RaiseIdle", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static);
+
+		/// <summary>Text of the control that a page keeps in a private field.</summary>
+		public static string Text(Control page, string field)
+		{
+			return ((Control) Field(page, field)).Text;
 		}
 
 		public static object Field(object target, string name)

@@ -23,8 +23,10 @@ namespace Norletec.Office.Files
 		private static string _Find(string folder, string file)
 		{
 			foreach (Environment.SpecialFolder programs in new[] { Environment.SpecialFolder.ProgramFiles, Environment.SpecialFolder.ProgramFilesX86 }) {
-				string root = Path.Combine(Environment.GetFolderPath(programs), folder);
-				if (String.IsNullOrEmpty(Environment.GetFolderPath(programs)) || !Directory.Exists(root)) continue;
+				string installed = Environment.GetFolderPath(programs);
+				if (String.IsNullOrEmpty(installed)) continue;
+				string root = Path.Combine(installed, folder);
+				if (!Directory.Exists(root)) continue;
 				string found = Directory.EnumerateFiles(root, file, SearchOption.AllDirectories).FirstOrDefault();
 				if (found != null) return found;
 			}
