@@ -59,6 +59,8 @@ namespace Norletec.Instruments
 
 		protected override void Write(byte[] data)
 		{
+			// a serial link stays open while the instrument reboots; the network link it dropped is opened again
+			if (_Client.Client.Poll(0, SelectMode.SelectRead) && _Client.Available == 0) Open();
 			try {
 				_Client.Client.Send(data);
 			} catch (SocketException ex) {

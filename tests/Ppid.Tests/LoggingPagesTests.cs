@@ -54,17 +54,18 @@ namespace Ppid.Tests
 		}
 
 		[Theory]
-		[InlineData("log.data", typeof(PageLoggingDataAuto)), InlineData("log.manual", typeof(PageLoggingDataManual))]
-		[InlineData("log.alarm", typeof(PageLoggingAlarm)), InlineData("log.event", typeof(PageLoggingEvent))]
-		public void ReadGivesThePeriodsRecordsAndTheReportHoldsThem(string log, Type kind)
+		[InlineData("log.data", typeof(PageLoggingDataAuto), 1), InlineData("log.manual", typeof(PageLoggingDataManual), 1)]
+		[InlineData("log.alarm", typeof(PageLoggingAlarm), 1), InlineData("log.event", typeof(PageLoggingEvent), 1)]
+		[InlineData("log.error", typeof(PageLoggingError), 6)]
+		public void ReadGivesThePeriodsRecordsAndTheReportHoldsThem(string log, Type kind, int period)
 		{
 			PageLoggingBase page = (PageLoggingBase) Activator.CreateInstance(kind);
 			using (Window window = new Window(page)) {
-				ChoosePeriod(page, 1);
+				ChoosePeriod(page, period);
 				Ui.Pump(100);
 				Ui.Find<Button>(page, "Read from").PerformClick();
 				DataGridView grid = (DataGridView) Ui.Field(page, "_DataGridView");
-				List<string> expected = Records(log, DateTime.Today.AddDays(-1));
+				List<string> expected = Records(log, period == 1 ? DateTime.Today.AddDays(-1) : DateTime.MinValue);
 				List<string> shown = grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join(";", ((DataRowView) r.DataBoundItem).Row.ItemArray)).ToList();
 				Assert.Equal(expected, shown);
 				Assert.False(grid.Columns[0].Visible);

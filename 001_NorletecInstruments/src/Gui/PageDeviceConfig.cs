@@ -28,7 +28,7 @@ namespace Norletec.Instruments.Gui
 		{
 			base.OnEnterPage();
 
-			if (_Configs != null) return;
+			if (_Configs != null || !DeviceConnected) return;
 
 			_Configs = new List<string>();
 			using (var device = Device.CreateAndConnect(Connection))

@@ -1,0 +1,233 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using Norletec;
+using Norletec.Instruments;
+using Norletec.Instruments.Gui;
+using Xunit;
+
+namespace Ppid.Tests
+{
+	public class ServicePagesTests : IClassFixture<Instrument>
+	{
+		readonly Instrument _Instrument;
+		readonly string _Folder = Path.Combine(Path.GetTempPath(), "ppid-service-" + Guid.NewGuid().ToString("N"));
+
+		public ServicePagesTests(Instrument instrument)
+		{
+			_Instrument = instrument;
+			Directory.CreateDirectory(_Folder);
+			// the pages of 001 take the connection that another page left in the settings
+			string connection = instrument.Connection;
+			Program.Config.Access(ReadWriteMode.Write, "connection", ref connection);
+		}
+
+		string Ask(string command)
+		{
+			bool reboot;
+			return _Instrument.Simulator.Answer(command, "", out reboot);
+		}
+
+		[Fact]
+		public void DevicePageFindsChoosesAndRebootsTheInstrument()
+		{
+			PageDeviceTraceListener page = new PageDeviceTraceListener();
+			using (new Window(page)) {
+				Assert.Contains(_Instrument.Connection, CommBase.Connections);
+				Ui.Call(page, "_ConnectionChangeItem_Click", new MenuItem("/dev/ttyNONE"), EventArgs.Empty);
+				Assert.Equal("no device found", Ui.Text(page, "_DeviceIdentValueLabel"));
+				Assert.False(page.DeviceConnected);
+
+				Ui.OnForm<DeviceSelectDialog>(d => {
+					ListBox list = Ui.Find<ListBox>(d, l => l.Items.Count > 0);
+					list.SelectedIndex = 0;
+					Ui.Find<Button>(d, "OK").PerformClick();
+				}, d => Ui.Find<ListBox>(d, l => l.Items.Count > 0) != null);
+				Ui.Click(Ui.Find<LinkLabel>(page, "Find instrument"));
+				Assert.Equal("Portable PID   # PP-120345   (TCP)", Ui.Text(page, "_DeviceIdentValueLabel"));
+				Assert.Equal(_Instrument.Connection, Ui.Text(page, "_DeviceConnValueLabel"));
+
+				Stopwatch watch = Stopwatch.StartNew();
+				Ui.Click(Ui.Find<LinkLabel>(page, "Reboot instrument"));
+				Assert.True(watch.Elapsed.TotalSeconds >= 2, "the instrument is offline for 2 s while it reboots");
+				Assert.True(page.DeviceConnected);
+			}
+		}
+
+		[Fact]
+		public void ConfigurationPageListsReadsWritesResetsAndGoesThroughFiles()
+		{
+			string none = "/dev/ttyNONE";
+			Program.Config.Access(ReadWriteMode.Write, "connection", ref none);
+			PageDeviceConfig page = new PageDeviceConfig();
+			using (Window window = new Window(page, new PageDeviceTraceListener())) {
+				typeof(PageDeviceBase).GetMethod("_ConnectionChangeItem_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(page, new object[] { new MenuItem(_Instrument.Connection), EventArgs.Empty });
+				Ui.Click(Ui.FindAll<Norletec.Gui.SideBarItem>(window.Form)[1]);
+				Ui.Click(Ui.FindAll<Norletec.Gui.SideBarItem>(window.Form)[0]);
+				Assert.Equal(new[] { "settings", "factory" }, Ui.Field(page, "_Configs"));
+				Ui.Call(page, "_ConnectionChangeItem_Click", new MenuItem("factory"), EventArgs.Empty);
+				Ui.Find<Button>(page, "Read config").PerformClick();
+				Control edit = (Control) Ui.Field(page, "_ConfigContentTextBox");
+				string read = edit.Text;
+				Assert.Contains("<serial>M-4711</serial>", read);
+
+				edit.Text = read.Replace("</root>", "");
+				Ui.Answer("OK");
+				Ui.Find<Button>(page, "Write config").PerformClick();
+				edit.Text = read.Replace("M-4711", "M-4712");
+				Ui.Answer("No");
+				Ui.Find<Button>(page, "Write config").PerformClick();
+				Assert.Contains("M-4712", Ask("config.factory.read"));
+
+				string file = Path.Combine(_Folder, "factory.xml");
+				Ui.ChooseFile(file);
+				Ui.Click(Ui.Find<LinkLabel>(page, "Save to file"));
+				Assert.Contains("M-4712", File.ReadAllText(file));
+
+				Ui.Answer("No");
+				Ui.Find<Button>(page, "Reset config").PerformClick();
+				Assert.Contains("M-4711", Ask("config.factory.read"));
+				Ui.ChooseFile(file);
+				Ui.Click(Ui.Find<LinkLabel>(page, "Load from file"));
+				Assert.Contains("M-4712", edit.Text);
+			}
+		}
+
+		[Fact]
+		public void ExchangesGoOnOverTheSameLinkAfterTheInstrumentRebooted()
+		{
+			using (Device device = Device.CreateAndConnect(_Instrument.Connection)) {
+				device.TransmitSafe("system.reboot");
+				System.Threading.Thread.Sleep(2500);
+				Assert.Contains("PP-120345", device.TransmitSafe("config.factory.read").Parameter);
+			}
+		}
+
+		[Fact]
+		public void FilesPageReadsWritesErasesRestoresAndExportsFiles()
+		{
+			PageDeviceFiles page = new PageDeviceFiles();
+			using (new Window(page)) {
+				ListBox files = (ListBox) Ui.Field(page, "_FilesListBox");
+				for (int i = 0; i < 50 && files.Items.Count == 0; i++) Ui.Pump(100);
+				Assert.Equal(new[] { "config.xml", "settings.txt", "system.txt" }, files.Items.Cast<string>());
+				files.SelectedItem = "settings.txt";
+				Ui.Call(page, "_FilesListBox_DoubleClick", files, EventArgs.Empty);
+				TextBox content = (TextBox) Ui.Field(page, "_FileContentTextBox");
+				Assert.Equal("language=english\r\ncontrast=5\r\n", content.Text);
+
+				content.Text += "volume=3\r\n";
+				Ui.Pump(100);
+				Ui.Find<Button>(page, "Save").PerformClick();
+				using (Device device = Device.CreateAndConnect(_Instrument.Connection))
+					Assert.Contains("volume=3", DeviceTxtFile.OpenAndRead(device, "settings.txt").Text);
+				Ui.Click(Ui.Find<LinkLabel>(page, "Erase file"));
+				Assert.Equal("", content.Text);
+				Ui.Click(Ui.Find<LinkLabel>(page, "File default"));
+				Assert.Equal("language=english\r\ncontrast=5\r\n", content.Text);
+
+				string exported = Path.Combine(Program.UserFolder, "Exported instrument files");
+				if (Directory.Exists(exported)) Directory.Delete(exported, true);
+				Ui.Click(Ui.Find<LinkLabel>(page, "Export all"));
+				string text = File.ReadAllText(Directory.GetFiles(exported).Single());
+				Assert.Contains("Serialnumber : #PP-120345", text);
+				Assert.Contains("--- File : system.txt", text);
+				Assert.Contains("PPID system file", text);
+			}
+		}
+
+		[Fact]
+		public void ScreensPageReadsScaledAndFramedStoresCopiesAndSendsKeys()
+		{
+			PageDeviceScreens page = new PageDeviceScreens();
+			using (Window window = new Window(page)) {
+				((RadioButton) Ui.Field(page, "_Scale3RadioButton")).Checked = true;
+				((CheckBox) Ui.Field(page, "_AddFrameCheckBox")).Checked = true;
+				((CheckBox) Ui.Field(page, "_StoreImageAfterReadCheckBox")).Checked = true;
+				Ui.Find<Button>(page, "Read screen").PerformClick();
+				PictureBox picture = (PictureBox) Ui.Field(page, "_PictureBox");
+				Bitmap before = (Bitmap) picture.Image;
+				Assert.Equal(new Size(128 * 3 + 6, 64 * 3 + 6), before.Size);
+				Assert.Equal(Color.DimGray.ToArgb(), before.GetPixel(1, 1).ToArgb());
+				string stored = Path.Combine(Program.UserDataFolder, (string) Ui.Field(page, "_ImageFilename"));
+				using (Image png = Image.FromFile(stored)) Assert.Equal(System.Drawing.Imaging.ImageFormat.Png, png.RawFormat);
+
+				Ui.Click(Ui.Find<LinkLabel>(page, "Copy image"));
+				Assert.NotNull(Ui.Find<Label>(window.Form, "Image copied to clipboard"));
+
+				((CheckBox) Ui.Field(page, "_ReadAfterKeyPressCheckBox")).Checked = true;
+				((Button) Ui.Field(page, "_KeyRightButton")).PerformClick();
+				Assert.NotNull(Ui.Find<Label>(window.Form, "Key 'right' sended to instrument"));
+				Bitmap after = (Bitmap) picture.Image;
+				Assert.NotSame(before, after);
+				Assert.NotEqual(before.GetPixel(3 + 20 * 3, 3).ToArgb(), after.GetPixel(3 + 20 * 3, 3).ToArgb());
+			}
+		}
+
+		[Fact]
+		public void TracePageShowsTheInstrumentsLinesOrItsErrorsOnly()
+		{
+			PageDeviceTraceListener page = new PageDeviceTraceListener();
+			using (new Window(page)) {
+				TextBox received = (TextBox) Ui.Field(page, "_ReceivedTextBox");
+				Button start = Ui.Find<Button>(page, "Start");
+				start.PerformClick();
+				for (int i = 0; i < 50 && !received.Text.Contains("error"); i++) Ui.Pump(100);
+				Assert.Contains("\ttrace 1 lamp on, signal ok", received.Text);
+				Assert.Contains("\terror 5 sensor timeout", received.Text);
+
+				((CheckBox) Ui.Field(page, "_OptionErrorsOnlyCheckBox")).Checked = true;
+				Ui.Click(Ui.Find<LinkLabel>(page, "Clear content"));
+				for (int i = 0; i < 100 && received.Text.Length == 0; i++) Ui.Pump(100);
+				start.PerformClick();
+				string[] lines = received.Lines.Where(l => l.Length > 0).ToArray();
+				Assert.NotEmpty(lines);
+				Assert.All(lines, l => Assert.Contains("\terror ", l));
+			}
+		}
+
+		[Fact]
+		public void DevConfigPageReadsAllWritesResetsAndSavesAll()
+		{
+			_Instrument.Load();
+			Ppid.Pages.PageDevConfig page = new Ppid.Pages.PageDevConfig();
+			using (new Window(page)) {
+				Ui.Find<Button>(page, "Read all").PerformClick();
+				Assert.Contains("<percent>78</percent>", Ui.Text(page, "_InstrumentStatusTextBox"));
+				Assert.Contains("L-0815", Ui.Text(page, "_ConfigPidFactoryTextBox"));
+				Assert.Contains("ACETONE", Ui.Text(page, "_ConfigResponseUserTextBox"));
+
+				TabControl tabs = (TabControl) Ui.Field(page, "_ConfigTabControl");
+				tabs.SelectedTab = (TabPage) Ui.Field(page, "_ConfigSettingsTabPage");
+				Ui.Pump(100);
+				Control settings = (Control) Ui.Field(page, "_ConfigSettingsTextBox");
+				string read = settings.Text;
+				settings.Text = "<root><alarm>";
+				Ui.Answer("OK");
+				Ui.Find<Button>(page, "Write this config").PerformClick();
+				Assert.Contains("<level>50</level>", Ask("config.settings.read"));
+
+				settings.Text = read.Replace("<level>50</level>", "<level>55</level>");
+				Ui.Answer("No");
+				Ui.Find<Button>(page, "Write this config").PerformClick();
+				Assert.Contains("<level>55</level>", Ask("config.settings.read"));
+				Ui.Answer("No");
+				Ui.Find<Button>(page, "Reset this config").PerformClick();
+				Assert.Contains("<level>50</level>", Ask("config.settings.read"));
+
+				string file = Path.Combine(_Folder, "all.xml");
+				Ui.ChooseFile(file);
+				Ui.Find<Button>(page, "Save all as").PerformClick();
+				XmlDocument all = new XmlDocument();
+				all.Load(file);
+				Assert.Equal(new[] { "Settings", "FactorySettings", "PidFactorySettings", "UserResponseList" }, all.DocumentElement.ChildNodes.Cast<XmlNode>().Select(n => n.Name));
+				Assert.Equal("PP-120345", all.SelectSingleNode("root/FactorySettings/device/serial").InnerText);
+			}
+		}
+	}
+}
