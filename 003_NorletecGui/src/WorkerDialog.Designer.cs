@@ -133,7 +133,7 @@ namespace Norletec.Gui {
 			// WorkerDialog
 			// 
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-			this.AutoSize = true;
+			this.AutoSize = false;
 			this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.ClientSize = new System.Drawing.Size(394, 184);
 			this.ControlBox = false;

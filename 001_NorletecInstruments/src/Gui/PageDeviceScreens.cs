@@ -274,17 +274,17 @@ namespace Norletec.Instruments.Gui
 			this._CopyImageLink.AutoSize = true;
 			this._LayoutPanel.SetColumnSpan(this._CopyImageLink, 2);
 			this._CopyImageLink.DisabledLinkColor = System.Drawing.SystemColors.ControlDark;
-			this._CopyImageLink.Dock = System.Windows.Forms.DockStyle.Top;
+			this._CopyImageLink.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
 			this._CopyImageLink.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this._CopyImageLink.LinkColor = System.Drawing.Color.SteelBlue;
 			this._CopyImageLink.Location = new System.Drawing.Point(3, 3);
-			this._CopyImageLink.Margin = new System.Windows.Forms.Padding(3);
+			this._CopyImageLink.Margin = new System.Windows.Forms.Padding(3, 0, 3, 0);
 			this._CopyImageLink.Name = "_CopyImageLink";
 			this._CopyImageLink.Size = new System.Drawing.Size(402, 14);
 			this._CopyImageLink.TabIndex = 9;
 			this._CopyImageLink.TabStop = true;
 			this._CopyImageLink.Text = "Copy image";
-			this._CopyImageLink.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			this._CopyImageLink.TextAlign = System.Drawing.ContentAlignment.TopLeft;
 			this._CopyImageLink.VisitedLinkColor = System.Drawing.Color.SteelBlue;
 			this._CopyImageLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(_CopyImageLink_LinkClicked);
 			// 

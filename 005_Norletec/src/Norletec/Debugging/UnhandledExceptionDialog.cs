@@ -186,7 +186,7 @@ namespace Norletec.Debugging
 			// UnhandledExceptionDialog
 			AcceptButton = _CloseButton;
 			AutoScaleMode = AutoScaleMode.None;
-			AutoSize = true;
+			AutoSize = false;
 			AutoSizeMode = AutoSizeMode.GrowAndShrink;
 			CancelButton = _CloseButton;
 			ClientSize = new Size(444, 297);
