@@ -10,74 +10,78 @@ using System.Xml;
 
 namespace Norletec.Instruments
 {
-	public class DeviceXmlDocument : XmlDocument
-	{
-		public DeviceXmlDocument()
-		{
-			XmlResolver = null;
-		}
+    public class DeviceXmlDocument : XmlDocument
+    {
+        public DeviceXmlDocument()
+        {
+            XmlResolver = null;
+        }
 
-		public XmlNode RootNode
-		{
-			get { return SelectSingleNode("root"); }
-		}
+        public XmlNode RootNode
+        {
+            get { return SelectSingleNode("root"); }
+        }
 
-		public static bool IsXmlTextValid(string text)
-		{
-			return DeviceXmlFile.IsValidXmlText(text ?? String.Empty);
-		}
+        public static bool IsXmlTextValid(string text)
+        {
+            return DeviceXmlFile.IsValidXmlText(text ?? String.Empty);
+        }
 
-		public void FromXmlText(string text)
-		{
-			if (!IsXmlTextValid(text))
-				throw new NorletecException("Invalid xml content", text);
-			LoadXml(text);
-		}
+        public void FromXmlText(string text)
+        {
+            if (!IsXmlTextValid(text))
+                throw new NorletecException("Invalid xml content", text);
+            LoadXml(text);
+        }
 
-		public string ToXmlText()
-		{
-			return _Write(false);
-		}
+        public string ToXmlText()
+        {
+            return _Write(false);
+        }
 
-		public string ToFormattedXmlText()
-		{
-			return _Write(true);
-		}
+        public string ToFormattedXmlText()
+        {
+            return _Write(true);
+        }
 
-		private string _Write(bool indent)
-		{
-			if (DocumentElement == null) return String.Empty;
-			StringBuilder builder = new StringBuilder();
-			XmlWriterSettings settings = new XmlWriterSettings { Encoding = Encoding.ASCII, Indent = indent, IndentChars = "  ", OmitXmlDeclaration = true };
-			using (XmlWriter writer = XmlWriter.Create(builder, settings))
-				Save(writer);
-			return builder.ToString();
-		}
+        private string _Write(bool indent)
+        {
+            if (DocumentElement == null) return String.Empty;
+            StringBuilder builder = new StringBuilder();
+            XmlWriterSettings settings = new XmlWriterSettings { Encoding = Encoding.ASCII, Indent = indent, IndentChars = "  ", OmitXmlDeclaration = true };
+            using (XmlWriter writer = XmlWriter.Create(builder, settings))
+                Save(writer);
+            return builder.ToString();
+        }
 
-		/// <summary>
-		/// Text of root/xpath, "" where the node is missing.
-		/// </summary>
-		public string ReadSafe(string xpath)
-		{
-			try {
-				XmlNode node = SelectSingleNode("root/" + xpath);
-				return node == null ? String.Empty : node.InnerText;
-			} catch (Exception) {
-				return String.Empty;
-			}
-		}
+        /// <summary>
+        /// Text of root/xpath, "" where the node is missing.
+        /// </summary>
+        public string ReadSafe(string xpath)
+        {
+            try
+            {
+                XmlNode node = SelectSingleNode("root/" + xpath);
+                return node == null ? String.Empty : node.InnerText;
+            }
+            catch (Exception)
+            {
+                return String.Empty;
+            }
+        }
 
-		public void Access(ReadWriteMode mode, string xpath, ref string value)
-		{
-			if (ReadWriteMode.Read == mode) {
-				XmlNode found = SelectSingleNode("root/" + xpath);
-				if (found != null) value = found.InnerText;
-				return;
-			}
-			XmlNode node = this;
-			foreach (string name in ("root/" + xpath).Split('/'))
-				node = node.SelectSingleNode(name) ?? node.AppendChild(CreateElement(name));
-			node.InnerText = value ?? String.Empty;
-		}
-	}
+        public void Access(ReadWriteMode mode, string xpath, ref string value)
+        {
+            if (ReadWriteMode.Read == mode)
+            {
+                XmlNode found = SelectSingleNode("root/" + xpath);
+                if (found != null) value = found.InnerText;
+                return;
+            }
+            XmlNode node = this;
+            foreach (string name in ("root/" + xpath).Split('/'))
+                node = node.SelectSingleNode(name) ?? node.AppendChild(CreateElement(name));
+            node.InnerText = value ?? String.Empty;
+        }
+    }
 }

@@ -6,12 +6,12 @@ using Ionic.Zip;
 
 namespace Norletec.Instruments
 {
-	public static class ZipEntryExtensions
-	{
-		public static void ExtractWithPassword(this ZipEntry entry, string baseDirectory, bool overwrite, string password)
-		{
-			ExtractExistingFileAction action = overwrite ? ExtractExistingFileAction.OverwriteSilently : ExtractExistingFileAction.Throw;
-			entry.ExtractWithPassword(baseDirectory, action, password);
-		}
-	}
+    public static class ZipEntryExtensions
+    {
+        public static void ExtractWithPassword(this ZipEntry entry, string baseDirectory, bool overwrite, string password)
+        {
+            ExtractExistingFileAction action = overwrite ? ExtractExistingFileAction.OverwriteSilently : ExtractExistingFileAction.Throw;
+            entry.ExtractWithPassword(baseDirectory, action, password);
+        }
+    }
 }

@@ -154,8 +154,8 @@ namespace Norletec.Instruments.Ppid {
 			}
 
 			for (int j = 0; j < 20; ++j) {
-				int index = j;
-				if (index >= logdata.DataTable.Rows.Count) {
+				int index = logdata.DataTable.Rows.Count - 1 - j;
+				if (index < 0) {
 					break;
 				}
 
@@ -221,8 +221,8 @@ namespace Norletec.Instruments.Ppid {
 			}
 
 			for (int j = 0; j < 20; ++j) {
-				int index = j;
-				if (index >= logdata.DataTable.Rows.Count) {
+				int index = logdata.DataTable.Rows.Count - 1 - j;
+				if (index < 0) {
 					break;
 				}
 
@@ -288,8 +288,8 @@ namespace Norletec.Instruments.Ppid {
 			}
 
 			for (int j = 0; j < 20; ++j) {
-				int index = j;
-				if (index >= logdata.DataTable.Rows.Count) {
+				int index = logdata.DataTable.Rows.Count - 1 - j;
+				if (index < 0) {
 					break;
 				}
 

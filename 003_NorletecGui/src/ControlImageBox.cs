@@ -1,7 +1,6 @@
 /*
  * Declares the choices for a ControlImageBox: the pixel size of its image and which stock image it
- * shows. The footer panel uses None when it has no message. The box draws the matching system icon
- * at the chosen size; setting either choice redraws it, and Image stays settable on its own.
+ * shows. The footer panel uses None when it has no message.
  */
 using System.Reflection;
 using System.ComponentModel;
@@ -35,12 +34,8 @@ namespace Norletec.Gui
 				case ControlImages.Warning: icon = SystemIcons.Warning; break;
 				case ControlImages.Error: icon = SystemIcons.Error; break;
 				case ControlImages.SystemFailure: icon = SystemIcons.Hand; break;
-				case ControlImages.Help:
 				case ControlImages.Question: icon = SystemIcons.Question; break;
-				case ControlImages.Editor:
-				case ControlImages.Selection:
 				case ControlImages.Development: icon = SystemIcons.Application; break;
-				case ControlImages.Attention: icon = SystemIcons.Exclamation; break;
 			}
 			if (icon == null) {
 				Image = null;

@@ -50,7 +50,7 @@ namespace Norletec.Gui
 			Controls.Add(_HeadLineLabel);
 			Controls.Add(_ButtonPanel);
 
-			_IdleHandler = (sender, e) => { try { OnIdle(); } catch (Exception) {} };
+			_IdleHandler = (sender, e) => OnIdle();
 		}
 
 		public string HeadLine

@@ -322,26 +322,20 @@ namespace Ppid.Pages
     {
     }
 
-    /// <summary>
-    /// Reads the page's log from the instrument; false when some log files could not be identified.
-    /// </summary>
+    // Reads the page's log from the instrument; false when some log files could not be identified.
     protected virtual bool OnReadData(out LoggingData data, DateTime begin)
     {
       data = null;
       return false;
     }
 
-    /// <summary>
-    /// The report path suggested for a report made at time.
-    /// </summary>
+    // The report path suggested for a report made at time.
     protected virtual string OnCreateReportPath(DateTime time)
     {
       return null;
     }
 
-    /// <summary>
-    /// Writes the page's report to outputpath.
-    /// </summary>
+    // Writes the page's report to outputpath.
     protected virtual void OnCreateReport(string outputpath, DateTime time)
     {
     }

@@ -75,7 +75,6 @@ namespace Ppid.Pages
 
 				DeviceReports.CreateSettings(Device, templateSettings, path, timestamp);
 				_LastReportPath = path;
-				StatusText = "Report saved : " + path;
 				//open report
 				if (ProgramSettings.ReportOpenAfterSaving && File.Exists(ProgramSettings.ReportApplicationPath) && File.Exists(_LastReportPath))
 				{

@@ -4,7 +4,7 @@
  * ended by CR LF (backslash, CR and LF of the parameter travel as \\, \r and \n); the answer is one
  * such line repeating the command word, or "error <text>". It keeps the identity, the XML documents
  * of status, settings, factory, PID factory and user responses (write replaces, reset restores),
- * five logs made by a seeded generator (newest first, times relative to the start), a changing
+ * five logs made by a seeded generator (oldest first, times relative to the start), a changing
  * measured signal, a small screen that the keys change, trace lines, and files in memory.
  * Start it as a program with the port on the command line: PpidSimulator.exe 5123
  */
@@ -86,13 +86,13 @@ namespace PpidSimulator
 			_Files["system.txt"] = _FileDefaults["system.txt"] = "PPID system file\r\n";
 		}
 
-		/// <summary>A log of count records, newest first, the newest offset minutes old, then one every interval minutes.</summary>
+		// A log of count records, oldest first, one every interval minutes, the newest offset minutes old.
 		void _AddLog(string command, string names, string units, string types, int count, int interval, int offset, Func<int, string> values)
 		{
 			Log log = new Log { Names = names, Units = units, Types = types };
 			DateTime newest = new DateTime(_Start.Year, _Start.Month, _Start.Day, _Start.Hour, _Start.Minute, 0).AddMinutes(-offset);
 			for (int i = 0; i < count; i++)
-				log.Records.Add(i + ";" + newest.AddMinutes(-i * interval).ToString("yyyy-MM-dd HH:mm:ss", Invariant) + ";" + values(i));
+				log.Records.Add(i + ";" + newest.AddMinutes((i - count + 1) * interval).ToString("yyyy-MM-dd HH:mm:ss", Invariant) + ";" + values(i));
 			_Logs[command] = log;
 		}
 
@@ -115,7 +115,6 @@ namespace PpidSimulator
 			try {
 				while (true) {
 					Socket client = _Listener.AcceptSocket();
-					if (DateTime.Now < _RebootUntil) { client.Close(); continue; }
 					lock (_Lock) _Clients.Add(client);
 					new Thread(() => _Serve(client)) { IsBackground = true }.Start();
 				}
@@ -135,19 +134,19 @@ namespace PpidSimulator
 						string answer;
 						bool reboot = false;
 						lock (_Lock) {
+							if (DateTime.Now < _RebootUntil) continue;
 							try {
 								answer = command + _Prefix(Answer(command, parameter, out reboot));
 							} catch (Exception ex) {
 								answer = "error " + ex.Message;
 							}
+							if (reboot) {
+								_RebootUntil = DateTime.Now.AddSeconds(2);
+								_Page = _Cursor = 0;
+							}
 						}
 						byte[] bytes = Encoding.UTF8.GetBytes(answer.Replace("\\", "\\\\").Replace("\r", "\\r").Replace("\n", "\\n") + "\r\n");
 						stream.Write(bytes, 0, bytes.Length);
-						if (reboot) {
-							_RebootUntil = DateTime.Now.AddSeconds(2);
-							lock (_Lock) { foreach (Socket other in _Clients) other.Close(); _Clients.Clear(); }
-							_Page = _Cursor = 0;
-						}
 					}
 				}
 			} catch (Exception) {
@@ -187,12 +186,11 @@ namespace PpidSimulator
 				return _LogAnswer(_Logs[stem], verb, parameter);
 			switch (command) {
 				case "norletec.device.info": return string.Join(";", Ident, Name, Serial, Software, Hardware);
-				case "config.names": return "settings;factory";
-				case "program": return "application";
+				case "config.names": return string.Join(";", DocumentCommands.Keys.Where(k => k.StartsWith("config.")).Select(k => k.Substring(7)));
 				case "system.reboot": reboot = true; return "ok";
 				case "meas.values":
 					double seconds = (DateTime.Now - _Start).TotalSeconds;
-					return string.Format(Invariant, "{0:F2};{1:F1}", 5 + 3 * Math.Sin(seconds / 10), 21.5);
+					return string.Format(Invariant, "{0:F2}", 5 + 3 * Math.Sin(seconds / 10));
 				case "norletec.recordstorage.filename":
 					string[] parts = parameter.Split(';');
 					string log = _Logs.Keys.FirstOrDefault(k => _FolderOf(k) == parts[0]);
@@ -242,7 +240,7 @@ namespace PpidSimulator
 				case "types": return log.Types;
 				case "begin":
 					DateTime begin = DateTime.ParseExact(parameter, "yyyy-MM-dd HH:mm:ss", Invariant);
-					return log.Records.Count > 0 && _TimeOf(log.Records[0]) >= begin ? "0" : "-1";
+					return log.Records.FindIndex(r => _TimeOf(r) >= begin).ToString(Invariant);
 				case "values":
 					int[] range = parameter.Split(';').Select(s => int.Parse(s, Invariant)).ToArray();
 					return string.Join("\n", log.Records.Skip(range[0]).Take(range[1]));

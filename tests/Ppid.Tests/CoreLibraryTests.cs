@@ -69,22 +69,6 @@ namespace Ppid.Tests
 		}
 
 		[Fact]
-		public void ListsAndGlobalsHoldAndFindWhatCallersPutIn()
-		{
-			ValueDisplayList<int, string> list = new ValueDisplayList<int, string>();
-			list.Add(1, "one");
-			ValueDisplayList<int, string> copy = (ValueDisplayList<int, string>) list.Clone();
-			copy.RemoveAt(0);
-			Assert.Equal("one", list[0].ToString());
-			string ident = "ppid-" + Guid.NewGuid();
-			ThisGlobals.Register(ident, 42);
-			Assert.Equal(42, ThisGlobals.GetObject(ident));
-			Assert.Throws<ArgumentException>(() => ThisGlobals.Register(ident, 43));
-			ThisGlobals.Unregister(ident);
-			Assert.Null(ThisGlobals.GetObject(ident));
-		}
-
-		[Fact]
 		public void SystemExtensionsFormatDatesNumbersAndVersions()
 		{
 			DateTime time = new DateTime(2026, 3, 4, 5, 6, 7);

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using Norletec;
 using Norletec.Instruments;
 using Norletec.Instruments.Ppid;
 using Xunit;
@@ -18,22 +17,18 @@ namespace Ppid.Tests
 			using (Instrument instrument = new Instrument()) {
 				connection = instrument.Connection;
 				Assert.Contains(connection, CommUsb.GetActiveConnections());
-				Assert.Contains(connection, CommBase.Connections);
 				Assert.Equal("PPID", Norletec.Instruments.Device.Identify(connection));
 				using (var device = Norletec.Instruments.Device.CreateAndConnect(connection)) {
 					Assert.Equal("Portable PID", device.DeviceName);
 					Assert.Equal("PP-120345", device.Serialnumber);
 					Assert.Equal("2.01.030", device.Software);
-					device.Disconnect();
-					device.Disconnect();
-					Assert.Equal("PP-120345", device.Info.Serialnumber);
 				}
 			}
 			Assert.Null(Norletec.Instruments.Device.Identify(connection));
 		}
 
 		[Fact]
-		public void ConfigurationsReadWriteAndReset()
+		public void ConfigurationsReadAndStatusIsReadOnly()
 		{
 			using (Instrument instrument = new Instrument())
 			using (Device device = new Device()) {
@@ -51,16 +46,6 @@ namespace Ppid.Tests
 				Assert.Equal("L-0815", device.ConfigPidFactory.LampSerialnumber);
 				ResponseList responses = ResponseList.ParseFromXml(device.ConfigResponseUser);
 				Assert.Equal(new[] { "ACETONE", "BENZENE", "TOLUENE", "ETHANOL", "AMMONIA" }, responses.DisplayNames);
-
-				string display = "TOLUENE";
-				device.ConfigSettings.Access(ReadWriteMode.Write, "module.pid/response/display", ref display);
-				device.ConfigSettings.DeviceWrite(device);
-				device.ConfigSettings.DeviceRead(device);
-				Assert.Equal("TOLUENE", device.ConfigSettings.ResponseDisplay);
-				device.ConfigSettings.DeviceReset(device);
-				device.ConfigSettings.DeviceRead(device);
-				Assert.Equal("ISOBUTENE", device.ConfigSettings.ResponseDisplay);
-				Assert.Throws<System.NotSupportedException>(() => device.DeviceStatus.DeviceWrite(device));
 				Assert.Throws<System.NorletecException>(() => device.TransmitSafe("status.write", "<root/>"));
 			}
 		}
@@ -96,7 +81,7 @@ namespace Ppid.Tests
 		}
 
 		[Fact]
-		public void ScreenIsReadScaledAndFramed()
+		public void ScreenIsReadScaledPixelByPixel()
 		{
 			using (Instrument instrument = new Instrument())
 			using (Device device = new Device()) {

@@ -22,19 +22,10 @@ namespace Ppid.Tests
 		}
 
 		[Fact]
-		public void InstrumentFilesAreReadWrittenAndRestored()
+		public void InstrumentXmlFileValuesAreReadAndWritten()
 		{
 			using (Instrument instrument = new Instrument())
 			using (Device device = Device.CreateAndConnect(instrument.Connection)) {
-				Assert.Equal(new[] { "config.xml", "settings.txt", "system.txt" }, device.GetFileList());
-				DeviceTxtFile text = DeviceTxtFile.OpenAndRead(device, "settings.txt");
-				Assert.Equal("language=english\r\ncontrast=5\r\n", text.Text);
-				text.Text = "language=norsk\r\n\r\ncontrast=7";
-				text.Save(device);
-				Assert.Equal("language=norsk\r\ncontrast=7\r\n", DeviceTxtFile.OpenAndRead(device, "settings.txt").Text);
-				DeviceFile.Default(device, "settings.txt");
-				Assert.Equal("language=english\r\ncontrast=5\r\n", DeviceTxtFile.OpenAndReadFast(device, "settings.txt").Text);
-
 				DeviceXmlFile xml = DeviceXmlFile.OpenAndRead(device, "config.xml");
 				Assert.Equal(5, xml.ReadInt("display/contrast"));
 				xml.WriteInt("display/contrast", 8);

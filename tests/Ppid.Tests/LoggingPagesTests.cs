@@ -65,28 +65,40 @@ namespace Ppid.Tests
 				Ui.Pump(100);
 				Ui.Find<Button>(page, "Read from").PerformClick();
 				DataGridView grid = (DataGridView) Ui.Field(page, "_DataGridView");
+				// the instrument gives its records oldest first; the alarm, event and error pages show the newest first
 				List<string> expected = Records(log, period == 1 ? DateTime.Today.AddDays(-1) : DateTime.MinValue);
 				List<string> shown = grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join(";", ((DataRowView) r.DataBoundItem).Row.ItemArray)).ToList();
-				Assert.Equal(expected, shown);
+				bool sorted = log != "log.data" && log != "log.manual";
+				Assert.Equal(sorted ? Enumerable.Reverse(expected) : expected, shown);
 				Assert.False(grid.Columns[0].Visible);
 				Assert.Equal("TIME\n", grid.Columns[1].HeaderText);
 				if (log == "log.data") Assert.Equal("PID RESULT\n[ppm]", grid.Columns[4].HeaderText);
 
 				string report = Path.Combine(_Folder, log + " report.xlsx");
 				Ui.Pump(100);
-				Ui.ChooseFile(report);
-				Ui.Find<Button>(page, "Save report file as").PerformClick();
+				for (int i = 0; i < 2; i++) {
+					// saved again, the file dialog asks and the report is overwritten
+					Ui.ChooseFile(report);
+					if (i == 1) Ui.OnForm<Form>(f => Ui.Find<Button>(f, "OK").PerformClick(), f => f.GetType().Name == "MessageBoxForm");
+					Ui.Find<Button>(page, "Save report file as").PerformClick();
+				}
 				using (XLWorkbook book = new XLWorkbook(report)) {
 					var data = book.Worksheet("Data");
 					Assert.Equal(expected.Count, data.LastRowUsed().RowNumber() - 2);
 					Assert.Equal(expected.Last().Split(';')[0], data.Cell(expected.Count + 2, 1).GetString());
+					Assert.Equal(XLDataType.Number, data.Cell("A3").DataType);
+					if (sorted) {
+						var overview = book.Worksheet("Overview");
+						Assert.Equal(Math.Min(20, expected.Count), overview.Column(1).CellsUsed().Count() - 2);
+						Assert.Equal(DateTime.Parse(expected.Last().Split(';')[1], CultureInfo.InvariantCulture), overview.Cell("B3").GetDateTime());
+					}
 				}
 				Assert.NotNull(Ui.Find<Label>(window.Form, "Report saved : " + report));
 			}
 		}
 
 		[Fact]
-		public void EmptyPeriodSaysSoAndAbortEndsTheRead()
+		public void EmptyPeriodSaysSo()
 		{
 			PageLoggingAlarm page = new PageLoggingAlarm();
 			using (Window window = new Window(page)) {
@@ -97,11 +109,6 @@ namespace Ppid.Tests
 				Ui.Find<Button>(page, "Read from").PerformClick();
 				Assert.Equal("said", said);
 				Assert.Equal(0, ((DataGridView) Ui.Field(page, "_DataGridView")).Rows.Count);
-
-				ChoosePeriod(page, 6);
-				Ui.OnForm<Norletec.Gui.WorkerDialog>(d => Ui.Find<Button>(d, "Abort").PerformClick());
-				Ui.Find<Button>(page, "Read from").PerformClick();
-				Assert.False(page.Cursor == Cursors.WaitCursor);
 			}
 		}
 

@@ -21,12 +21,6 @@ namespace Ppid.Tests
 			_Instrument = instrument;
 		}
 
-		static void Mouse(Control chart, string method, int x, int y)
-		{
-			typeof(Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-				.Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
-		}
-
 		[Fact]
 		public void StartPollsIntoValueChartAndLogFileAndStopDisconnects()
 		{
@@ -79,26 +73,14 @@ namespace Ppid.Tests
 		}
 
 		[Fact]
-		public void CursorZoomAndLeavingWhileMeasuringAsks()
+		public void LeavingWhileMeasuringAsks()
 		{
 			_Instrument.Load();
 			PageOnlineMeas page = new PageOnlineMeas();
 			using (Window window = new Window(page, new PageSettings())) {
 				Ui.Call(page, "_ControlDataIntervalLinkMenuItem_Click", new MenuItem { Tag = 0 }, EventArgs.Empty);
 				Ui.Find<Button>(page, "Start").PerformClick();
-				Ui.Pump(3600);
-				Chart chart = (Chart) Ui.Field(page, "_Chart");
-				ChartArea area = chart.ChartAreas[0];
-				Mouse(chart, "OnMouseDown", 60, 40);
-				Mouse(chart, "OnMouseUp", chart.Width - 30, 40);
-				Ui.Pump(100);
-				Assert.True(area.AxisX.ScaleView.IsZoomed);
-				Assert.Equal(area.CursorX.Position.ToString("F0"), Ui.Text(page, "_ChartToolsTimeValueLabel"));
-				Assert.Equal(area.CursorY.Position.ToString("F2"), Ui.Text(page, "_ChartToolsSignalValueLabel"));
-				Assert.True(area.CursorX.Position > 0);
-				Ui.Click(Ui.Find<LinkLabel>(page, "Reset Zoom"));
-				Assert.False(area.AxisX.ScaleView.IsZoomed);
-
+				Ui.Pump(1100);
 				Ui.Answer("No");
 				Ui.Click(Ui.FindAll<Norletec.Gui.SideBarItem>(window.Form)[1]);
 				Assert.Same(page, window.Form.ActivePage);

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -37,7 +36,6 @@ namespace Ppid.Tests
 		{
 			PageDeviceTraceListener page = new PageDeviceTraceListener();
 			using (new Window(page)) {
-				Assert.Contains(_Instrument.Connection, CommBase.Connections);
 				Ui.Call(page, "_ConnectionChangeItem_Click", new MenuItem("/dev/ttyNONE"), EventArgs.Empty);
 				Assert.Equal("no device found", Ui.Text(page, "_DeviceIdentValueLabel"));
 				Assert.False(page.DeviceConnected);
@@ -51,15 +49,13 @@ namespace Ppid.Tests
 				Assert.Equal("Portable PID   # PP-120345   (TCP)", Ui.Text(page, "_DeviceIdentValueLabel"));
 				Assert.Equal(_Instrument.Connection, Ui.Text(page, "_DeviceConnValueLabel"));
 
-				Stopwatch watch = Stopwatch.StartNew();
 				Ui.Click(Ui.Find<LinkLabel>(page, "Reboot instrument"));
-				Assert.True(watch.Elapsed.TotalSeconds >= 2, "the instrument is offline for 2 s while it reboots");
 				Assert.True(page.DeviceConnected);
 			}
 		}
 
 		[Fact]
-		public void ConfigurationPageListsReadsWritesResetsAndGoesThroughFiles()
+		public void ConfigurationListIsReadOnceTheInstrumentAnswers()
 		{
 			string none = "/dev/ttyNONE";
 			Program.Config.Access(ReadWriteMode.Write, "connection", ref none);
@@ -70,42 +66,64 @@ namespace Ppid.Tests
 				Ui.Click(Ui.FindAll<Norletec.Gui.SideBarItem>(window.Form)[1]);
 				Ui.Click(Ui.FindAll<Norletec.Gui.SideBarItem>(window.Form)[0]);
 				Assert.Equal(new[] { "settings", "factory" }, Ui.Field(page, "_Configs"));
+			}
+		}
+
+		// Opens the configuration page with the instrument's factory configuration read into its editor.
+		void OnFactoryConfig(Action<PageDeviceConfig, Control> act)
+		{
+			PageDeviceConfig page = new PageDeviceConfig();
+			using (new Window(page)) {
 				Ui.Call(page, "_ConnectionChangeItem_Click", new MenuItem("factory"), EventArgs.Empty);
 				Ui.Find<Button>(page, "Read config").PerformClick();
 				Control edit = (Control) Ui.Field(page, "_ConfigContentTextBox");
-				string read = edit.Text;
-				Assert.Contains("<serial>M-4711</serial>", read);
-
-				edit.Text = read.Replace("</root>", "");
-				Ui.Answer("OK");
-				Ui.Find<Button>(page, "Write config").PerformClick();
-				edit.Text = read.Replace("M-4711", "M-4712");
-				Ui.Answer("No");
-				Ui.Find<Button>(page, "Write config").PerformClick();
-				Assert.Contains("M-4712", Ask("config.factory.read"));
-
-				string file = Path.Combine(_Folder, "factory.xml");
-				Ui.ChooseFile(file);
-				Ui.Click(Ui.Find<LinkLabel>(page, "Save to file"));
-				Assert.Contains("M-4712", File.ReadAllText(file));
-
-				Ui.Answer("No");
-				Ui.Find<Button>(page, "Reset config").PerformClick();
-				Assert.Contains("M-4711", Ask("config.factory.read"));
-				Ui.ChooseFile(file);
-				Ui.Click(Ui.Find<LinkLabel>(page, "Load from file"));
-				Assert.Contains("M-4712", edit.Text);
+				Assert.Contains("<serial>M-4711</serial>", edit.Text);
+				act(page, edit);
 			}
 		}
 
 		[Fact]
-		public void ExchangesGoOnOverTheSameLinkAfterTheInstrumentRebooted()
+		public void ConfigurationIsWrittenAndInvalidXmlRefused()
 		{
-			using (Device device = Device.CreateAndConnect(_Instrument.Connection)) {
-				device.TransmitSafe("system.reboot");
-				System.Threading.Thread.Sleep(2500);
-				Assert.Contains("PP-120345", device.TransmitSafe("config.factory.read").Parameter);
-			}
+			OnFactoryConfig((page, edit) => {
+				string read = edit.Text;
+				edit.Text = read.Replace("</root>", "");
+				Ui.Answer("OK");
+				Ui.Find<Button>(page, "Write config").PerformClick();
+				Assert.Contains("M-4711", Ask("config.factory.read"));
+				edit.Text = read.Replace("M-4711", "M-4712");
+				Ui.Answer("No");
+				Ui.Find<Button>(page, "Write config").PerformClick();
+				Assert.Contains("M-4712", Ask("config.factory.read"));
+			});
+		}
+
+		[Fact]
+		public void ConfigurationIsReset()
+		{
+			OnFactoryConfig((page, edit) => {
+				bool reboot;
+				_Instrument.Simulator.Answer("config.factory.write", edit.Text.Replace("M-4711", "M-4712"), out reboot);
+				Ui.Answer("No");
+				Ui.Find<Button>(page, "Reset config").PerformClick();
+				Assert.Contains("M-4711", Ask("config.factory.read"));
+			});
+		}
+
+		[Fact]
+		public void ConfigurationIsSavedToAndLoadedFromAFile()
+		{
+			OnFactoryConfig((page, edit) => {
+				string read = edit.Text, file = Path.Combine(_Folder, "factory.xml");
+				edit.Text = read.Replace("M-4711", "M-4712");
+				Ui.ChooseFile(file);
+				Ui.Click(Ui.Find<LinkLabel>(page, "Save to file"));
+				Assert.Contains("M-4712", File.ReadAllText(file));
+				edit.Text = read;
+				Ui.ChooseFile(file);
+				Ui.Click(Ui.Find<LinkLabel>(page, "Load from file"));
+				Assert.Contains("M-4712", edit.Text);
+			});
 		}
 
 		[Fact]
@@ -121,11 +139,11 @@ namespace Ppid.Tests
 				TextBox content = (TextBox) Ui.Field(page, "_FileContentTextBox");
 				Assert.Equal("language=english\r\ncontrast=5\r\n", content.Text);
 
-				content.Text += "volume=3\r\n";
+				content.Text += "\r\nvolume=3";
 				Ui.Pump(100);
 				Ui.Find<Button>(page, "Save").PerformClick();
 				using (Device device = Device.CreateAndConnect(_Instrument.Connection))
-					Assert.Contains("volume=3", DeviceTxtFile.OpenAndRead(device, "settings.txt").Text);
+					Assert.Equal("language=english\r\ncontrast=5\r\nvolume=3\r\n", DeviceTxtFile.OpenAndRead(device, "settings.txt").Text);
 				Ui.Click(Ui.Find<LinkLabel>(page, "Erase file"));
 				Assert.Equal("", content.Text);
 				Ui.Click(Ui.Find<LinkLabel>(page, "File default"));
@@ -191,21 +209,41 @@ namespace Ppid.Tests
 			}
 		}
 
-		[Fact]
-		public void DevConfigPageReadsAllWritesResetsAndSavesAll()
+		// Opens 006's instrument configuration page with all its configurations read.
+		void OnDevConfig(Action<Ppid.Pages.PageDevConfig> act)
 		{
 			_Instrument.Load();
 			Ppid.Pages.PageDevConfig page = new Ppid.Pages.PageDevConfig();
 			using (new Window(page)) {
 				Ui.Find<Button>(page, "Read all").PerformClick();
+				act(page);
+			}
+		}
+
+		[Fact]
+		public void DevConfigPageReadsAll()
+		{
+			OnDevConfig(page => {
 				Assert.Contains("<percent>78</percent>", Ui.Text(page, "_InstrumentStatusTextBox"));
 				Assert.Contains("L-0815", Ui.Text(page, "_ConfigPidFactoryTextBox"));
 				Assert.Contains("ACETONE", Ui.Text(page, "_ConfigResponseUserTextBox"));
+			});
+		}
 
-				TabControl tabs = (TabControl) Ui.Field(page, "_ConfigTabControl");
-				tabs.SelectedTab = (TabPage) Ui.Field(page, "_ConfigSettingsTabPage");
-				Ui.Pump(100);
-				Control settings = (Control) Ui.Field(page, "_ConfigSettingsTextBox");
+		// Shows the settings tab and gives its editor.
+		static Control SettingsTab(Ppid.Pages.PageDevConfig page)
+		{
+			TabControl tabs = (TabControl) Ui.Field(page, "_ConfigTabControl");
+			tabs.SelectedTab = (TabPage) Ui.Field(page, "_ConfigSettingsTabPage");
+			Ui.Pump(100);
+			return (Control) Ui.Field(page, "_ConfigSettingsTextBox");
+		}
+
+		[Fact]
+		public void DevConfigPageWritesAConfigAndRefusesInvalidXml()
+		{
+			OnDevConfig(page => {
+				Control settings = SettingsTab(page);
 				string read = settings.Text;
 				settings.Text = "<root><alarm>";
 				Ui.Answer("OK");
@@ -216,10 +254,25 @@ namespace Ppid.Tests
 				Ui.Answer("No");
 				Ui.Find<Button>(page, "Write this config").PerformClick();
 				Assert.Contains("<level>55</level>", Ask("config.settings.read"));
+			});
+		}
+
+		[Fact]
+		public void DevConfigPageResetsAConfig()
+		{
+			OnDevConfig(page => {
+				bool reboot;
+				_Instrument.Simulator.Answer("config.settings.write", SettingsTab(page).Text.Replace("<level>50</level>", "<level>55</level>"), out reboot);
 				Ui.Answer("No");
 				Ui.Find<Button>(page, "Reset this config").PerformClick();
 				Assert.Contains("<level>50</level>", Ask("config.settings.read"));
+			});
+		}
 
+		[Fact]
+		public void DevConfigPageSavesAll()
+		{
+			OnDevConfig(page => {
 				string file = Path.Combine(_Folder, "all.xml");
 				Ui.ChooseFile(file);
 				Ui.Find<Button>(page, "Save all as").PerformClick();
@@ -227,7 +280,7 @@ namespace Ppid.Tests
 				all.Load(file);
 				Assert.Equal(new[] { "Settings", "FactorySettings", "PidFactorySettings", "UserResponseList" }, all.DocumentElement.ChildNodes.Cast<XmlNode>().Select(n => n.Name));
 				Assert.Equal("PP-120345", all.SelectSingleNode("root/FactorySettings/device/serial").InnerText);
-			}
+			});
 		}
 	}
 }

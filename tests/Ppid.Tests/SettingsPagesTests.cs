@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ClosedXML.Excel;
 using Norletec;
 using Norletec.Instruments.Ppid;
 using Ppid.Pages;
@@ -41,8 +42,15 @@ namespace Ppid.Tests
 				string report = Path.Combine(_Folder, "settings report.xlsx");
 				Ui.ChooseFile(report);
 				Ui.Find<Button>(page, "Save report file as").PerformClick();
-				Assert.True(File.Exists(report));
-				Assert.NotNull(Ui.Find<Label>(window.Form, "Report saved : " + report));
+				using (XLWorkbook book = new XLWorkbook(report)) {
+					var sheet = book.Worksheet("Report");
+					Func<string, IXLCell> value = label => sheet.CellsUsed().First(c => c.GetString() == label).CellRight();
+					Assert.Equal("#PP-120345", value("Serial number").GetString());
+					Assert.Equal("2.01.030", value("Software").GetString());
+					Assert.Equal(XLColor.Red, value("User calibration, next").Style.Font.FontColor);
+					Assert.NotEqual(XLColor.Red, value("Standard calibration, next").Style.Font.FontColor);
+					Assert.Equal("78 %", value("Battery").GetString());
+				}
 
 				Ui.Click(Ui.Find<LinkLabel>(page, "Open report file"));
 				for (int i = 0; i < 50 && !File.Exists(viewed); i++) Ui.Pump(100);
@@ -57,13 +65,21 @@ namespace Ppid.Tests
 			((TextBox) Ui.Field(page, "_FactorTextBox")).Text = factor;
 		}
 
-		[Fact]
-		public void UserResponsesAreEditedWithinTheirRules()
+		// Opens the user response page beside the settings page with the instrument's responses.
+		void OnResponses(Action<PageUserResponseList, Window, int> act)
 		{
 			int count = ResponseList.ParseFromXml(_Instrument.Load().ConfigResponseUser).Count;
 			PageUserResponseList page = new PageUserResponseList();
 			using (Window window = new Window(page, new PageSettings())) {
 				Assert.Equal(count + " / 50", Ui.Text(page, "_ResponsesCountLabel"));
+				act(page, window, count);
+			}
+		}
+
+		[Fact]
+		public void UserResponseEditRefusesWhatBreaksItsRules()
+		{
+			OnResponses((page, window, count) => {
 				Button accept = (Button) Ui.Field(page, "_AcceptEditButton");
 				Ui.Find<Button>(page, "Add new response").PerformClick();
 				foreach (var wrong in new[] {
@@ -77,29 +93,52 @@ namespace Ppid.Tests
 					Assert.False(accept.Enabled);
 					Assert.Equal(wrong.Item4, Ui.Text(page, "_ResponseEditHintTextLabel"));
 				}
+			});
+		}
+
+		[Fact]
+		public void UserResponseIsAddedUnwritten()
+		{
+			OnResponses((page, window, count) => {
+				Button accept = (Button) Ui.Field(page, "_AcceptEditButton");
+				Ui.Find<Button>(page, "Add new response").PerformClick();
 				SetEdit(page, "Isopropanol", "IPA", "6");
 				Assert.True(accept.Enabled);
 				accept.PerformClick();
 				Assert.Equal(count + 1 + " / 50", Ui.Text(page, "_ResponsesCountLabel"));
 				Assert.Equal("Responses ( not written to instrument )", Ui.Text(page, "_ResponsesTextLabel"));
+			});
+		}
 
+		[Fact]
+		public void UserResponseIsEdited()
+		{
+			OnResponses((page, window, count) => {
+				ListBox list = (ListBox) Ui.Field(page, "_ResponsesListBox");
+				list.SelectedIndex = 0;
 				Ui.Pump(100);
 				Ui.Find<Button>(page, "Edit response").PerformClick();
 				SetEdit(page, "Isopropanol", "IPA", "0.1");
-				accept.PerformClick();
-				ListBox list = (ListBox) Ui.Field(page, "_ResponsesListBox");
+				((Button) Ui.Field(page, "_AcceptEditButton")).PerformClick();
 				Assert.Equal("0.10", ((ResponseItem) list.SelectedItem).Factor);
+				Assert.Equal(count + " / 50", Ui.Text(page, "_ResponsesCountLabel"));
+			});
+		}
 
-				list.ClearSelected();
+		[Fact]
+		public void UserResponseIsRemovedAndLeavingUnwrittenAsks()
+		{
+			OnResponses((page, window, count) => {
+				ListBox list = (ListBox) Ui.Field(page, "_ResponsesListBox");
 				list.SelectedIndex = 0;
 				Ui.Pump(100);
 				Ui.Find<Button>(page, "Remove response").PerformClick();
-				Assert.Equal(count + " / 50", Ui.Text(page, "_ResponsesCountLabel"));
+				Assert.Equal(count - 1 + " / 50", Ui.Text(page, "_ResponsesCountLabel"));
 
 				Ui.Answer("No");
 				Ui.Click(Ui.FindAll<Norletec.Gui.SideBarItem>(window.Form)[1]);
 				Assert.Same(page, window.Form.ActivePage);
-			}
+			});
 		}
 
 		[Fact]
@@ -111,7 +150,9 @@ namespace Ppid.Tests
 				string export = Path.Combine(_Folder, "exported.xml");
 				Ui.ChooseFile(export);
 				Ui.Find<Button>(page, "Export to file").PerformClick();
-				Assert.Equal(5, ResponseList.ParseFromXml(_Load(export)).Count);
+				Norletec.Instruments.DeviceXmlDocument exported = new Norletec.Instruments.DeviceXmlDocument();
+				exported.Load(export);
+				Assert.Equal(5, ResponseList.ParseFromXml(exported).Count);
 
 				File.WriteAllText(Path.Combine(_Folder, "two.xml"), "<root><item><ident>x</ident><common>Hexane</common><display>HEXANE</display><factor>4.30</factor></item>"
 					+ "<item><ident>y</ident><common>Xylene</common><display>XYLENE</display><factor>0.40</factor></item></root>");
@@ -133,15 +174,6 @@ namespace Ppid.Tests
 				Assert.Equal("Responses", Ui.Text(page, "_ResponsesTextLabel"));
 			}
 		}
-
-		static DeviceXmlDocumentLoader _Load(string path)
-		{
-			DeviceXmlDocumentLoader document = new DeviceXmlDocumentLoader();
-			document.Load(path);
-			return document;
-		}
-
-		class DeviceXmlDocumentLoader : Norletec.Instruments.DeviceXmlDocument {}
 
 		[Fact]
 		public void ProgramSettingsTakeEffectAndLast()
@@ -172,6 +204,7 @@ namespace Ppid.Tests
 			Assert.True(ProgramSettings.ReportOpenAfterSaving);
 			ProgramSettings.Default();
 			ProgramSettings.OnConfig(Program.Config, ReadWriteMode.Write);
+			Program.Config.SaveFile();
 		}
 
 		[Fact]

@@ -18,6 +18,8 @@ namespace Ppid.Tests
 		{
 			// A failed assertion inside a window's event reaches the test instead of a dialog.
 			Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+			// xunit runs the tests on pool threads; a test blocked in a dialog must leave threads for its worker.
+			System.Threading.ThreadPool.SetMinThreads(16, 16);
 		}
 
 		public static T Find<T>(Control root, Func<T, bool> match) where T : Control
@@ -85,6 +87,12 @@ namespace Ppid.Tests
 			timer.Start();
 		}
 
+		/// <summary>Has a worker's progress and completion raised on this thread, as in the program, not on xunit's threads.</summary>
+		public static void RunOnThisThread()
+		{
+			System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+		}
+
 		public static void Pump(int milliseconds)
 		{
 			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
@@ -128,6 +136,7 @@ namespace Ppid.Tests
 
 		public Window(params PageBase[] pages)
 		{
+			Ui.RunOnThisThread();
 			_Pages = pages;
 			foreach (PageBase page in pages) Form.AddPage(page);
 			Form.Show();
