@@ -109,6 +109,7 @@ namespace Norletec.Instruments
             }
             var firrmware = new FirmwareFile();
             firrmware.FullPath = path;
+            string tmp = null;
             try
             {
                 string ext = Path.GetExtension(path);
@@ -132,7 +133,7 @@ namespace Norletec.Instruments
 
                         // prepare temp folder
                         string guid = "{" + Guid.NewGuid().ToString().ToUpper() + "}";
-                        string tmp = Path.Combine(Path.GetTempPath(), guid);
+                        tmp = Path.Combine(Path.GetTempPath(), guid);
                         Directory.CreateDirectory(tmp);
 
                         // helper
@@ -201,13 +202,14 @@ namespace Norletec.Instruments
                         }
 
                         //clean up temp folder
-                        Directory.Delete(tmp);
+                        Directory.Delete(tmp, true);
                     }
                 }
                 return firrmware;
             }
             catch (Exception ex)
             {
+                if (null != tmp && Directory.Exists(tmp)) Directory.Delete(tmp, true);
                 string msg = "File '{0}' load failed";
                 string info = String.Format(msg, path);
                 throw new NorletecException(info, ex);

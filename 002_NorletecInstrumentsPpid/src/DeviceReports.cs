@@ -63,6 +63,7 @@ namespace Norletec.Instruments.Ppid {
 
 			// Save index-content and start 
 			String destinationpath = Path.GetTempFileName();
+			File.Delete(destinationpath);
 			destinationpath = Path.ChangeExtension(destinationpath, "html");
 			using (StreamWriter writer = File.CreateText(destinationpath)) {
 				writer.Write(content);

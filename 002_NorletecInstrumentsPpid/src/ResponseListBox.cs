@@ -3,7 +3,8 @@
  * display name and factor in bold on top and the common name below it, with a thin separator under
  * unselected rows. UpdateItems rebinds the current data source so the list reads it again, then
  * resets the selection to the given items. Both drawing and updating swallow every exception, so a
- * failure leaves the control partly drawn or updated instead of throwing.
+ * failure leaves the control partly drawn or updated instead of throwing; updating always ends its
+ * BeginUpdate.
  */
 using System;
 using System.Drawing;
@@ -60,15 +61,14 @@ namespace Norletec.Instruments.Ppid
                 if(selecteditems != null)
                     foreach(ResponseItem item in selecteditems)
                         SelectedItems.Add(item);
-
-                EndUpdate();
             }
             catch(Exception)
             {
             }
             finally
             {
-                // Refresh runs in finally, so it also runs after a swallowed failure.
+                // EndUpdate and Refresh run in finally, so they also run after a swallowed failure.
+                EndUpdate();
                 Refresh();
             }
         }
@@ -134,12 +134,15 @@ namespace Norletec.Instruments.Ppid
                     var linepen = new Pen(SystemColors.ControlLight);
                     int sx = rect.Left + 4, ex = rect.Right - 4, sy = rect.Bottom - 1, ey = rect.Bottom - 1;
                     gr.DrawLine(linepen, sx, sy, ex, ey);
+                    linepen.Dispose();
                 }
 
                 var brush = new SolidBrush(mycolor);
                 var font_bold = new Font(this.Font, FontStyle.Bold);
                 gr.DrawString(strdisplayname, font_bold, brush, nmrecr);
                 gr.DrawString(strcommon, Font, brush, idrect);
+                font_bold.Dispose();
+                brush.Dispose();
             }
             catch(Exception)
             {

@@ -35,6 +35,7 @@ namespace Norletec.Gui
 			Rectangle rect = new Rectangle(x, y, width, height);
 
 			g.DrawImage(image, rect, 0, 0, width, height, unit, imgat);
+			imgat.Dispose();
 		}
 
 		#endregion

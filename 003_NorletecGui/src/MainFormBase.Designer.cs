@@ -4,6 +4,8 @@ namespace Norletec.Gui {
 		private System.ComponentModel.IContainer components = null;
 
 		protected override void Dispose(bool disposing) {
+			if (disposing)
+				System.Windows.Forms.Application.Idle -= _IdleHandler;
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}

@@ -25,6 +25,8 @@ namespace Norletec.Gui {
 		/// </summary>
 		private PageBase _DefaultPage;
 
+		private EventHandler _IdleHandler;
+
 		#region - Appearance -
 
 		/// <summary>
@@ -103,10 +105,10 @@ namespace Norletec.Gui {
 
 			InitializeComponent();
 			Program.MainForm = this;
-			// Every idle pass of the message loop calls OnIdle, so subclasses can refresh their
-			// state by overriding it.
-			EventHandler evt = (sender, e) => { OnIdle(); };
-			Application.Idle += evt;
+			// Every idle pass of the message loop calls OnIdle until the form is disposed, so
+			// subclasses can refresh their state by overriding it.
+			_IdleHandler = (sender, e) => { OnIdle(); };
+			Application.Idle += _IdleHandler;
 
 			if (DesignMode)
 				return;
@@ -363,7 +365,7 @@ namespace Norletec.Gui {
 			else if (e.Tag == null) ;
 			else if (e.Tag is PageBase) {
 				this.OpenPage((PageBase)e.Tag);
-				e.SelectItem = true;
+				e.SelectItem = (ActivePage == e.Tag);
 				e.Handled = true;
 			}
 		}
@@ -389,7 +391,7 @@ namespace Norletec.Gui {
 							break;
 
 						case "programinformation":
-							AboutBox l_AboutBox = new AboutBox(); l_AboutBox.ShowDialog();
+							using (AboutBox l_AboutBox = new AboutBox()) l_AboutBox.ShowDialog();
 							break;
 
 						case "companyhomepage":

@@ -25,7 +25,7 @@ namespace Norletec.Gui
 			base.OnPaint(e);
 
 			e.Graphics.DrawString(ClientRectangle.ToString(), Font,
-				new SolidBrush(SystemColors.ControlDark), 10, 10);
+				SystemBrushes.ControlDark, 10, 10);
 		}
 	}
 }

@@ -215,11 +215,12 @@ namespace Norletec.Gui
 				return;
 			
 			// Idle-Funktionen
-			EventHandler eh=new EventHandler((object sender, EventArgs e) => { InvokeIdle(); return; });
+			_IdleHandler=new EventHandler((object sender, EventArgs e) => { InvokeIdle(); return; });
 			// Subscribes to the static Application.Idle event, so InvokeIdle runs whenever the
-			// message queue empties.
-			Application.Idle+=eh;
+			// message queue empties, until the page is disposed.
+			Application.Idle+=_IdleHandler;
 		}
+		private EventHandler _IdleHandler;
 			
 		protected override void OnResize(System.EventArgs e)
 	    {
@@ -234,6 +235,7 @@ namespace Norletec.Gui
 		{
 			if( disposing )
 			{
+				Application.Idle-=_IdleHandler;
 				if(components != null)
 				{
 					components.Dispose();

@@ -178,9 +178,10 @@ namespace Norletec.Gui {
 				if (_Worker.CancellationPending)
 					return;
 
-				// UserState is the object passed to ReportProgress; a null state throws here and
-				// lands in the catch below.
-				_StatusLabel.Text = e.UserState.ToString();
+				// UserState is the object passed to ReportProgress; a report without one keeps the
+				// status text and only moves the bar.
+				if (e.UserState != null)
+					_StatusLabel.Text = e.UserState.ToString();
 
 				// Example: ReportProgress(40, "Copying") shows Copying with a block bar at 40 of
 				// 100, while ReportProgress(-1, "Waiting") shows a marquee and does not use the

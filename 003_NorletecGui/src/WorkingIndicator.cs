@@ -53,6 +53,7 @@ namespace Norletec.Gui
 				}
 
 			_Components = new Container();
+			_Components.Add(_Imagelist);
 
 			_Timer = new Timer(_Components);
 
@@ -90,7 +91,10 @@ namespace Norletec.Gui
 				if(_ImgageIndex >= _Imagelist.Images.Count)
 					_ImgageIndex = 0;
 
+				Image previous = Image;
 				Image = _Imagelist.Images[_ImgageIndex];
+				if(previous != null)
+					previous.Dispose();
 			}
 			catch(Exception)
 			{

@@ -53,6 +53,7 @@ namespace Ppid.Pages {
                     int y1 = rect.Bottom;
                     int y2 = rect.Bottom;
                     g.DrawLine(p, x1 + 36, y1, x2, y2);
+                    p.Dispose();
                 }
                 rect.Inflate(-2, -2);
 
@@ -85,6 +86,8 @@ namespace Ppid.Pages {
                 Font font = new Font(this.Font, FontStyle.Bold);
                 g.DrawString(title, font, textBrush, titleRect);
                 g.DrawString(subTitle, this.Font, textBrush, subTitleRect);
+                font.Dispose();
+                textBrush.Dispose();
             } catch (Exception) {
                 // Do nothing
             }

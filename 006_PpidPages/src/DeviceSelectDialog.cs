@@ -89,6 +89,7 @@ namespace Ppid.Pages {
 
 
         private void _ListBox_DoubleClick(object sender, System.EventArgs e) {
+            if (null == _ListBox.SelectedItem) return;
             try {
                 // Fill the Found items array
                 //

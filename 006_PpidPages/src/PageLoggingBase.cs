@@ -303,6 +303,7 @@ namespace Ppid.Pages
           dlg.Value = t;
           DialogResult r = dlg.ShowDialog();
           DateTime x = dlg.Value;
+          dlg.Dispose();
           if (DialogResult.OK == r) begin = x;
           break;
       }

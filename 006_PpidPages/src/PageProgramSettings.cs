@@ -211,6 +211,7 @@ namespace Ppid.Pages
 				{
 					this._ReportFolderTextBox.Text = fd.SelectedPath;
 				}
+				fd.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -253,6 +254,7 @@ namespace Ppid.Pages
 				{
 					this._ReportViewerPathTextBox.Text = of.FileName;
 				}
+				of.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -297,6 +299,7 @@ namespace Ppid.Pages
 				{
 					this._OnlineDataFolderTextBox.Text = fd.SelectedPath;
 				}
+				fd.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -323,6 +326,7 @@ namespace Ppid.Pages
 				{
 					this._ResponsesFolderTextBox.Text = fd.SelectedPath;
 				}
+				fd.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -975,6 +979,7 @@ namespace Ppid.Pages
 			{
 				newpath = of.FileName;
 			}
+			of.Dispose();
 			return result;
 		}
 		#endregion Windows Form Designer Methods

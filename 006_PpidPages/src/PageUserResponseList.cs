@@ -1238,8 +1238,14 @@ namespace Ppid.Pages
         // Reading responselist may be slow
         var timeout = Device.Comm.ReadTimeout;
         Device.Comm.ReadTimeout = 20000;
-        Device.ConfigResponseUser.DeviceRead(Device);
-        Device.Comm.ReadTimeout = timeout;
+        try
+        {
+          Device.ConfigResponseUser.DeviceRead(Device);
+        }
+        finally
+        {
+          Device.Comm.ReadTimeout = timeout;
+        }
       };
 
       worker.Run();
@@ -1262,9 +1268,15 @@ namespace Ppid.Pages
         // Default responselist may be slow
         var timeout = Device.Comm.ReadTimeout;
         Device.Comm.ReadTimeout = 20000;
-        Device.ConfigResponseUser.DeviceReset(Device);
-        Device.ConfigResponseUser.DeviceRead(Device);
-        Device.Comm.ReadTimeout = timeout;
+        try
+        {
+          Device.ConfigResponseUser.DeviceReset(Device);
+          Device.ConfigResponseUser.DeviceRead(Device);
+        }
+        finally
+        {
+          Device.Comm.ReadTimeout = timeout;
+        }
 
         // complete
         context.Status = "Defaulting complete";
@@ -1306,15 +1318,21 @@ namespace Ppid.Pages
         // write response list
         var timeout = Device.Comm.ReadTimeout;
         Device.Comm.ReadTimeout = 20000;
-        Device.ConfigResponseUser.DeviceWrite(Device);
+        try
+        {
+          Device.ConfigResponseUser.DeviceWrite(Device);
 
-        // re-default, changed responses
-        Device.ConfigSettings.SetDefaultResponse();
-        Device.ConfigSettings.DeviceWrite(Device);
+          // re-default, changed responses
+          Device.ConfigSettings.SetDefaultResponse();
+          Device.ConfigSettings.DeviceWrite(Device);
 
-        // reload written responselist
-        Device.ConfigResponseUser.DeviceRead(Device);
-        Device.Comm.ReadTimeout = timeout;
+          // reload written responselist
+          Device.ConfigResponseUser.DeviceRead(Device);
+        }
+        finally
+        {
+          Device.Comm.ReadTimeout = timeout;
+        }
 
         // reboot instrument
         context.Status = "Reboot instrument";

@@ -48,6 +48,36 @@ namespace Ppid.Tests
 			};
 			Ui.OnForm<WorkerDialog>(d => Ui.Find<Button>(d, "Abort").PerformClick());
 			Assert.Equal(DialogResult.Cancel, abortable.Run());
+
+			WorkerDialog percent = new WorkerDialog();
+			percent.Function += context => {
+				context.Status = "Reading logs";
+				((System.ComponentModel.BackgroundWorker) Ui.Field(percent, "_Worker")).ReportProgress(40);
+				context.Wait(0.5);
+			};
+			percent.Run();
+			ProgressBar bar = (ProgressBar) Ui.Field(percent, "_ProgressBar");
+			Assert.Equal(ProgressBarStyle.Blocks, bar.Style);
+			Assert.Equal(40, bar.Value);
+			Assert.Equal("Reading logs", Ui.Text(percent, "_StatusLabel"));
+		}
+
+		class IdleCountingPage : PageBase
+		{
+			public int Idles;
+			protected override void OnIdle() { Idles++; }
+		}
+
+		[Fact]
+		public void DisposedPageStopsItsIdleWork()
+		{
+			IdleCountingPage page = new IdleCountingPage();
+			Ui.Pump(50);
+			Assert.NotEqual(0, page.Idles);
+			page.Dispose();
+			page.Idles = 0;
+			Ui.Pump(50);
+			Assert.Equal(0, page.Idles);
 		}
 
 		[Fact]

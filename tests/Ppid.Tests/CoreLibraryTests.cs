@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Pipes;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Xml;
 using Norletec;
 using Norletec.Debugging;
@@ -23,10 +26,12 @@ namespace Ppid.Tests
 			Assert.Equal("<conc unit=\"ppm\" state=\"valid\">2.04</conc>", value.FormatDeviceXml(doc).OuterXml);
 			MeasValue whole = MeasValue.ParseDeviceXml(doc.DocumentElement);
 			whole.Value = 4.0;
+			Assert.Equal(4.0, MeasValue.ParseDeviceXml(whole.FormatDeviceXml(doc)).Value);
 			MeasRow average = MeasRow.Average(new List<MeasRow> { new MeasRow("a", value), new MeasRow("a", whole) });
 			Assert.Equal("3.02 ppm", average[0].Format());
 			MeasValue text = new MeasValue("mode", "auto", null, null);
 			Assert.Throws<NorletecException>(() => MeasRow.Average(new List<MeasRow> { new MeasRow("a", text) }));
+			Assert.Equal(0, new MeasRow[0].ToMatrix().Length);
 		}
 
 		[Fact]
@@ -43,6 +48,9 @@ namespace Ppid.Tests
 			Assert.Equal(50f, table.LookupYFromX(5));
 			Assert.Equal(110f, table.LookupYFromX(15));
 			Assert.Equal(120f, table.LookupYFromX(99));
+			Assert.Equal(75f, Calc.InterpolateAndLimit(5f, 0f, 10f, 100f, 50f));
+			Assert.Equal(75.0, Calc.InterpolateAndLimit(5.0, 0.0, 10.0, 100.0, 50.0));
+			Assert.Equal(50.0, Calc.InterpolateAndLimit(20.0, 0.0, 10.0, 100.0, 50.0));
 		}
 
 		[Fact]
@@ -66,6 +74,16 @@ namespace Ppid.Tests
 			}
 			string debug = Path.Combine(Program.UserFolder, "Debug");
 			Assert.Contains("\tlamp on", File.ReadAllText(Array.Find(new DirectoryInfo(debug).GetFiles(), f => f.LastWriteTime >= before).FullName));
+
+			using (RemoteListener remote = new RemoteListener())
+			using (NamedPipeClientStream client = new NamedPipeClientStream(".", RemoteListener.PipeServerName, PipeDirection.In)) {
+				client.Connect(2000);
+				Thread.Sleep(200);
+				remote.WriteLine("lamp off");
+				Task<string> line = new StreamReader(client).ReadLineAsync();
+				Assert.True(line.Wait(2000), "no trace line through the pipe");
+				Assert.EndsWith("\tlamp off", line.Result);
+			}
 		}
 
 		[Fact]

@@ -92,11 +92,14 @@ namespace Ppid.Tests
 			list.Save(Path.Combine(folder, "tags.xml"));
 			list.FileFormat = TagTextFileFormats.Crypted;
 			list.Save(Path.Combine(folder, "tags.tagtext"));
+			string plain = Path.Combine(Path.GetTempPath(), "TagText.Tank 1.xml");
+			Assert.False(File.Exists(plain), "plain entry left after saving");
 			foreach (string file in new[] { "tags.xml", "tags.tagtext" }) {
 				TagTextList read = TagTextList.Create(Path.Combine(folder, file));
 				Assert.Equal(new[] { "Tank 1", "Tank 2" }, read.Names);
 				Assert.Equal("tank2", read.FindByName("Tank 2").StoreName);
 			}
+			Assert.False(File.Exists(plain), "plain entry left after loading");
 		}
 
 		[Fact]

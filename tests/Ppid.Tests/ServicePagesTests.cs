@@ -40,12 +40,17 @@ namespace Ppid.Tests
 				Assert.Equal("no device found", Ui.Text(page, "_DeviceIdentValueLabel"));
 				Assert.False(page.DeviceConnected);
 
+				DialogResult emptyDoubleClick = DialogResult.None;
 				Ui.OnForm<DeviceSelectDialog>(d => {
 					ListBox list = Ui.Find<ListBox>(d, l => l.Items.Count > 0);
+					list.SelectedIndex = -1;
+					Ui.Call(d, "_ListBox_DoubleClick", list, EventArgs.Empty);
+					emptyDoubleClick = d.DialogResult;
 					list.SelectedIndex = 0;
 					Ui.Find<Button>(d, "OK").PerformClick();
 				}, d => Ui.Find<ListBox>(d, l => l.Items.Count > 0) != null);
 				Ui.Click(Ui.Find<LinkLabel>(page, "Find instrument"));
+				Assert.Equal(DialogResult.None, emptyDoubleClick);
 				Assert.Equal("Portable PID   # PP-120345   (TCP)", Ui.Text(page, "_DeviceIdentValueLabel"));
 				Assert.Equal(_Instrument.Connection, Ui.Text(page, "_DeviceConnValueLabel"));
 
@@ -63,6 +68,13 @@ namespace Ppid.Tests
 			using (Window window = new Window(page, new PageDeviceTraceListener())) {
 				typeof(PageDeviceBase).GetMethod("_ConnectionChangeItem_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 					.Invoke(page, new object[] { new MenuItem(_Instrument.Connection), EventArgs.Empty });
+				// entered while the instrument reboots, the list is not read and is asked for again later
+				using (Device device = Device.CreateAndConnect(_Instrument.Connection))
+					device.TransmitSafe("system.reboot");
+				Ui.Click(Ui.FindAll<Norletec.Gui.SideBarItem>(window.Form)[1]);
+				Ui.Click(Ui.FindAll<Norletec.Gui.SideBarItem>(window.Form)[0]);
+				Assert.Null(Ui.Field(page, "_Configs"));
+				System.Threading.Thread.Sleep(2000);
 				Ui.Click(Ui.FindAll<Norletec.Gui.SideBarItem>(window.Form)[1]);
 				Ui.Click(Ui.FindAll<Norletec.Gui.SideBarItem>(window.Form)[0]);
 				Assert.Equal(new[] { "settings", "factory" }, Ui.Field(page, "_Configs"));
@@ -172,6 +184,7 @@ namespace Ppid.Tests
 				Bitmap before = (Bitmap) picture.Image;
 				Assert.Equal(new Size(128 * 3 + 6, 64 * 3 + 6), before.Size);
 				Assert.Equal(Color.DimGray.ToArgb(), before.GetPixel(1, 1).ToArgb());
+				int cursor = before.GetPixel(3 + 20 * 3, 3).ToArgb();
 				string stored = Path.Combine(Program.UserDataFolder, (string) Ui.Field(page, "_ImageFilename"));
 				using (Image png = Image.FromFile(stored)) Assert.Equal(System.Drawing.Imaging.ImageFormat.Png, png.RawFormat);
 
@@ -183,7 +196,7 @@ namespace Ppid.Tests
 				Assert.NotNull(Ui.Find<Label>(window.Form, "Key 'right' sended to instrument"));
 				Bitmap after = (Bitmap) picture.Image;
 				Assert.NotSame(before, after);
-				Assert.NotEqual(before.GetPixel(3 + 20 * 3, 3).ToArgb(), after.GetPixel(3 + 20 * 3, 3).ToArgb());
+				Assert.NotEqual(cursor, after.GetPixel(3 + 20 * 3, 3).ToArgb());
 			}
 		}
 

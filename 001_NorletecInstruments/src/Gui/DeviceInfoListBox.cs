@@ -53,6 +53,7 @@ namespace Norletec.Instruments.Gui
           var y1 = bounds.Bottom;
           var y2 = bounds.Bottom;
           graphics.DrawLine(pen, x1 + 36, y1, x2, y2);
+          pen.Dispose();
         }
 
         bounds.Inflate(-2, -2);
@@ -77,6 +78,8 @@ namespace Norletec.Instruments.Gui
         var font = new Font(Font, FontStyle.Bold);
         graphics.DrawString(n, font, brush, bounds1);
         graphics.DrawString(i, Font, brush, bounds2);
+        font.Dispose();
+        brush.Dispose();
       }
       catch (Exception)
       {

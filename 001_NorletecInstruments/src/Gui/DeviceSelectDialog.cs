@@ -97,6 +97,7 @@ namespace Norletec.Instruments.Gui
 
     private void _ListBox_DoubleClick(object sender, EventArgs e)
     {
+      if (null == _ListBox.SelectedItem) return;
       try
       {
         FoundItems = new List<DeviceInfo>();

@@ -30,13 +30,14 @@ namespace Norletec.Instruments.Gui
 
 			if (_Configs != null || !DeviceConnected) return;
 
-			_Configs = new List<string>();
+			var configs = new List<string>();
 			using (var device = Device.CreateAndConnect(Connection))
 			{
 				device.Comm.ReadTimeout = 1000;
 				var configNamesCommandResult = device.TransmitSafe("config.names");
-				foreach (var configName in configNamesCommandResult.ParameterAsStringArray) _Configs.Add(configName);
+				foreach (var configName in configNamesCommandResult.ParameterAsStringArray) configs.Add(configName);
 			}
+			_Configs = configs;
 		}
 
 		protected override void OnLeavePage()
@@ -227,13 +228,14 @@ namespace Norletec.Instruments.Gui
 			{
 				if (_Configs == null)
 				{
-					_Configs = new List<string>();
+					var configs = new List<string>();
 					using (var device = Device.CreateAndConnect(Connection))
 					{
 						device.Comm.ReadTimeout = 1000;
 						var configNamesCommandResult = device.TransmitSafe("config.names");
-						foreach (var configName in configNamesCommandResult.ParameterAsStringArray) _Configs.Add(configName);
+						foreach (var configName in configNamesCommandResult.ParameterAsStringArray) configs.Add(configName);
 					}
+					_Configs = configs;
 				}
 				Cursor.Current = Cursors.Default;
 				var menu = new ContextMenu();

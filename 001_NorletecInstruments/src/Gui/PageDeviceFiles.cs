@@ -309,6 +309,7 @@ namespace Norletec.Instruments.Gui
         private void _FileSaveButton_Click(object sender, EventArgs e)
         {
             // store file from text view to device
+            string previousText = null;
             try
             {
                 if (_File == null || !(_File.CanWrite))
@@ -318,9 +319,11 @@ namespace Norletec.Instruments.Gui
                 Cursor.Current = Cursors.WaitCursor;
                 using (Device device = new Device())
                 {
+                    previousText = _File.Text;
                     _File.Text = _FileContentTextBox.Text;
                     device.Connect(this.Connection);
                     _File.Save(device);
+                    previousText = null;
                     _File.Load(device);
                     _FileContentTextBox.Text = _File.Text;
                     _UpdateFileProperties();
@@ -329,6 +332,8 @@ namespace Norletec.Instruments.Gui
             }
             catch (Exception ex)
             {
+                // after a failed save the edits stay marked as modified
+                if (previousText != null) _File.Text = previousText;
                 MessageBox.Error(ex);
             }
             finally

@@ -136,7 +136,9 @@ namespace Norletec.Instruments.Gui
 					string ident = dev.DeviceIdent;
 					_ImageFilename = String.Format("{0} {1} ({2}).png", ident, name, dt);
 
+					Image previous = _PictureBox.Image;
 					_PictureBox.Image = image;
+					if (previous != null) previous.Dispose();
 
 					StatusText = "Reading image from instrument complete";
 

@@ -73,7 +73,8 @@ namespace Norletec.Instruments.Gui {
 				this._ReceivedTextBox.Refresh();
 			} catch (TimeoutException) {
 				this.StatusError = "Time out on " + this.Connection;
-			} catch (Exception) {
+			} catch (Exception ex) {
+				this.StatusError = ex.Message;
 			} finally {
 				this._Timer_Inside = false;
 			}

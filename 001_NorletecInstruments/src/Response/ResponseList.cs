@@ -314,6 +314,7 @@ namespace Norletec.Instruments.Response
 						ent.ExtractWithPassword(zipFilePath, true, pw);
 
 						ResponseList tempResponsePack = CreateFromXml(zipXmlFile);
+						File.Delete(zipXmlFile);
 						retlst.AddSafe(tempResponsePack);
 					}
 				}
@@ -343,6 +344,7 @@ namespace Norletec.Instruments.Response
 			// Save the zip file to temp folder.
 			string zipFilePath = System.IO.Path.GetTempPath();
 			string zipXmlFile = string.Empty;
+			List<string> zipXmlFiles = new List<string>();
 			string curpath = System.IO.Directory.GetCurrentDirectory();
 			try
 			{
@@ -355,6 +357,7 @@ namespace Norletec.Instruments.Response
 						tempResponsePack.Add(item);
 						zipXmlFile = item.Ident + ".xml";
 						tempResponsePack.SaveToXml(zipXmlFile);
+						zipXmlFiles.Add(zipXmlFile);
 						zip.Password = zipXmlFile;
 						zip.AddFile(zipXmlFile);
 					}
@@ -363,7 +366,7 @@ namespace Norletec.Instruments.Response
 			}
 			finally
 			{
-				if (File.Exists(zipXmlFile)) { File.Delete(zipXmlFile); }
+				foreach (string file in zipXmlFiles) { if (File.Exists(file)) { File.Delete(file); } }
 				Directory.SetCurrentDirectory(curpath);
 			}
 		}
@@ -427,6 +430,7 @@ namespace Norletec.Instruments.Response
 
 			XmlElement itemCount = doc.CreateElement("itemcount");
 			itemCount.InnerText = this.Count.ToString();
+			root.AppendChild(itemCount);
 
 			for(int i=0; i<this.Count; i++)
 			{

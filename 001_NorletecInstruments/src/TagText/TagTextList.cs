@@ -191,6 +191,7 @@ namespace Norletec.Instruments.TagText
 						ent.ExtractWithPassword(zipFilePath, true, pw);
 
 						TagTextList tempTagTextPack = CreateFromXml(zipXmlFile);
+						File.Delete(zipXmlFile);
 						retlst.AddSafe(tempTagTextPack);
 					}
 				}
@@ -220,6 +221,7 @@ namespace Norletec.Instruments.TagText
 			// Save the zip file to temp folder.
 			string zipFilePath = System.IO.Path.GetTempPath();
 			string zipXmlFile = string.Empty;
+			List<string> zipXmlFiles = new List<string>();
 			string curpath = System.IO.Directory.GetCurrentDirectory();
 			try
 			{
@@ -232,6 +234,7 @@ namespace Norletec.Instruments.TagText
 						tempTagTextPack.Add(item);
 						zipXmlFile = "TagText." + item.Name + ".xml";
 						tempTagTextPack.SaveToXml(zipXmlFile);
+						zipXmlFiles.Add(zipXmlFile);
 						zip.Password = zipXmlFile;
 						zip.AddFile(zipXmlFile);
 					}
@@ -240,7 +243,7 @@ namespace Norletec.Instruments.TagText
 			}
 			finally
 			{
-				if (File.Exists(zipXmlFile)) { File.Delete(zipXmlFile); }
+				foreach (string file in zipXmlFiles) { if (File.Exists(file)) { File.Delete(file); } }
 				Directory.SetCurrentDirectory(curpath);
 			}
 		}

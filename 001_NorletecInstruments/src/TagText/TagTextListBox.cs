@@ -147,6 +147,7 @@ namespace Norletec.Instruments.TagText
 					var y2 = rect.Bottom - 1;
 
 					g.DrawLine(borderPen, x1, y1, x2, y2);
+					borderPen.Dispose();
 				}
 
 				//colors
@@ -158,6 +159,8 @@ namespace Norletec.Instruments.TagText
 				//draw
 
 				g.DrawString( summary, fontName, brushText, rectName);
+				fontName.Dispose();
+				brushText.Dispose();
 			}
 			catch(Exception)
 			{

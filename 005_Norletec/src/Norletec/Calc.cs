@@ -251,8 +251,8 @@ namespace Norletec
             try
             {
                 float value = y0 + (x - x0) * (y1 - y0) / (x1 - x0);
-                if (y0 > value) return y0;
-                if (y1 < value) return y1;
+                if (Math.Min(y0, y1) > value) return Math.Min(y0, y1);
+                if (Math.Max(y0, y1) < value) return Math.Max(y0, y1);
                 return value;
             }
             catch { return 0; }
@@ -274,8 +274,8 @@ namespace Norletec
             try
             {
                 double value = y0 + (x - x0) * (y1 - y0) / (x1 - x0);
-                if (y0 > value) return y0;
-                if (y1 < value) return y1;
+                if (Math.Min(y0, y1) > value) return Math.Min(y0, y1);
+                if (Math.Max(y0, y1) < value) return Math.Max(y0, y1);
                 return value;
             }
             catch { return 0; }

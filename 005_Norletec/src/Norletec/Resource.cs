@@ -125,6 +125,7 @@ namespace Norletec
                 System.IO.Stream resstream = asm.GetManifestResourceStream(resourcename);
                 byte[] content = new byte[resstream.Length];
                 resstream.Read(content, 0, content.Length);
+                resstream.Dispose();
 
                 return content;
             }

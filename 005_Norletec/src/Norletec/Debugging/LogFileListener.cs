@@ -37,6 +37,9 @@ namespace Norletec.Debugging
 			if (!String.IsNullOrEmpty(_WriteChache)) {
 				WriteLine(String.Empty);
 			}
+			if (disposing) {
+				_Writer.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 		

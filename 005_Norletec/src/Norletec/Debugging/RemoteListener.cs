@@ -20,8 +20,9 @@ namespace Norletec.Debugging
 		public RemoteListener()
 		{
 			// Allows up to ten server instances under the shared pipe name; the constructor does
-			// not wait for a client to connect.
-			NamedPipeServerStream stream = new NamedPipeServerStream(PipeServerName, PipeDirection.InOut, 10);
+			// not wait for a client to connect, the connection is accepted in the background.
+			NamedPipeServerStream stream = new NamedPipeServerStream(PipeServerName, PipeDirection.InOut, 10, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
+			stream.BeginWaitForConnection(result => { try { stream.EndWaitForConnection(result); } catch {} }, null);
 			Writer = new StreamWriter(stream);
 		}
 		
@@ -30,6 +31,9 @@ namespace Norletec.Debugging
 			// Sends any text from an unfinished Write call before disposing.
 			if (!String.IsNullOrEmpty(WriteChache)) {
 				WriteLine(String.Empty);
+			}
+			if (disposing) {
+				Writer.BaseStream.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -80,6 +84,7 @@ namespace Norletec.Debugging
 							Writer.WriteLine(timestamp + "\t" + line);
 						}
 					}
+					Writer.Flush();
 				} catch {}
 			} finally {
 				// The cache is cleared even when writing fails, so failed text is lost and not

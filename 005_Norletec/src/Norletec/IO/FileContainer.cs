@@ -65,7 +65,8 @@ namespace Norletec.IO
 				// The whole source file is read into one buffer the size of the file.
 				byte[] buffer = new byte[src.Length];			
 				src.Read(buffer, 0, buffer.Length);
-				part.GetStream().Write(buffer, 0, buffer.Length);
+				using (Stream dst = part.GetStream())
+					dst.Write(buffer, 0, buffer.Length);
 			}			
 		}
 		
@@ -84,24 +85,21 @@ namespace Norletec.IO
 			// Extract contents to temporary file. This is need to ensure the data is read as proper lines.
 			string temp = Path.GetTempFileName();
 			using (Stream input = part.GetStream(FileMode.Open, FileAccess.Read)) {
-				byte[] buffer = new byte[input.Length];
-				input.Read(buffer, 0, buffer.Length);
 				using (Stream output = File.Create(temp))
-					output.Write(buffer, 0, buffer.Length);
+					input.CopyTo(output);
 			}
 
-			// Read file to string
-			using (TextReader reader = File.OpenText(temp)) {
+			// Read file to string; the temporary file is deleted when it is closed
+			using (TextReader reader = new StreamReader(new FileStream(temp, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, FileOptions.DeleteOnClose))) {
 				return reader.ReadToEnd();
 			}
 		}
 		
 		public List<string> ReadTextLines(string partpath)
 		{
-			// Splits on each newline character on its own. With "\r\n", "a\r\nb" gives "a", "",
-			// "b", so blank entries appear between lines.
-			char[] split = Environment.NewLine.ToCharArray();
-			string[] lines = ReadText(partpath).Split(split);
+			// Splits on the whole newline of this system, so with "\r\n", "a\r\nb" gives "a", "b".
+			string[] split = { Environment.NewLine };
+			string[] lines = ReadText(partpath).Split(split, StringSplitOptions.None);
 			return new List<string>(lines);
 		}
 		

@@ -10,7 +10,7 @@ namespace Norletec.Meas {
         /// <returns>A matrix with one line per row and one column per value.</returns>
         public static object[,] ToMatrix(this MeasRow[] rows) {
             int rowCount = rows.Length;
-            int columnCount = rows[0].Count;
+            int columnCount = rowCount == 0 ? 0 : rows[0].Count;
 
             object[,] resultMatrix = new object[rowCount, columnCount];
 

@@ -321,7 +321,7 @@ namespace Norletec.Meas {
 
         private static void ThrowMinMaxFailureException() {
             string message = "'maximum' must be greater or equal than 'minimum'";
-            throw new ArgumentOutOfRangeException(message);
+            throw new ArgumentOutOfRangeException("maximum", message);
         }
 
         #endregion Internal Methods

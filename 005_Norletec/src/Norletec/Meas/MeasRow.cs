@@ -23,15 +23,15 @@ namespace Norletec.Meas
             // Accumulate measured and limit data...
             foreach (MeasRow row in rows)
             {
+                if (nrofitems != row.Count)
+                {
+                    string msg = "Average calculation failed. Row counts do not match";
+                    string emsg = string.Format(msg, row.Name);
+                    throw new NorletecException(emsg);
+                }
+
                 for (int i = 0; i < row.Count; i++)
                 {
-                    if (nrofitems != row.Count)
-                    {
-                        string msg = "Average calculation failed. Row counts do not match";
-                        string emsg = string.Format(msg, row[i].Name);
-                        throw new NorletecException(emsg);
-                    }
-
                     if (!row[i].IsNumber)
                     {
                         string msg = "Average calculation failed. MeasItem '{0}' ({1}) is not a number";

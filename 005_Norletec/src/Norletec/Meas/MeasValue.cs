@@ -319,7 +319,7 @@ namespace Norletec.Meas
             XmlElement newnode = doc.CreateElement(Name);
             newnode.SetAttribute("unit", this.Unit.ToString().ToLower());
             newnode.SetAttribute("state", this.State.ToString().ToLower());
-            newnode.InnerText = Value.ToString();
+            newnode.InnerText = Value is double ? ((double)Value).ToString(DoubleFormat, NumberFormatInfo.InvariantInfo) : Value.ToString();
             return newnode;
         }
 
@@ -360,7 +360,8 @@ namespace Norletec.Meas
         public MeasValue(string name, string valuetext, string unittext, string statetext)
         {
             Name = name;
-            Value = (valuetext != null ? valuetext : String.Empty);
+            valuetext = (valuetext != null ? valuetext : String.Empty);
+            Value = valuetext;
             Unit = MeasUnits.None;
             State = MeasStates.None;
             DoubleFormat = "F3";
