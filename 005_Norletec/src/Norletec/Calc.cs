@@ -251,9 +251,7 @@ namespace Norletec
             try
             {
                 float value = y0 + (x - x0) * (y1 - y0) / (x1 - x0);
-                if (Math.Min(y0, y1) > value) return Math.Min(y0, y1);
-                if (Math.Max(y0, y1) < value) return Math.Max(y0, y1);
-                return value;
+                return Limit(value, Math.Min(y0, y1), Math.Max(y0, y1));
             }
             catch { return 0; }
         }
@@ -274,9 +272,7 @@ namespace Norletec
             try
             {
                 double value = y0 + (x - x0) * (y1 - y0) / (x1 - x0);
-                if (Math.Min(y0, y1) > value) return Math.Min(y0, y1);
-                if (Math.Max(y0, y1) < value) return Math.Max(y0, y1);
-                return value;
+                return Limit(value, Math.Min(y0, y1), Math.Max(y0, y1));
             }
             catch { return 0; }
         }

@@ -319,7 +319,7 @@ namespace Norletec.Meas
             XmlElement newnode = doc.CreateElement(Name);
             newnode.SetAttribute("unit", this.Unit.ToString().ToLower());
             newnode.SetAttribute("state", this.State.ToString().ToLower());
-            newnode.InnerText = Value is double ? ((double)Value).ToString(DoubleFormat, NumberFormatInfo.InvariantInfo) : Value.ToString();
+            newnode.InnerText = Value is double ? FormatValue() : Value.ToString();
             return newnode;
         }
 
