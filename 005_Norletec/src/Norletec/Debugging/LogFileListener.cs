@@ -1,6 +1,6 @@
 /*
  * Writes trace output to a text file under the user's Debug folder, one file per start time. Write
- * calls pile up text in _WriteChache, and each WriteLine adds its own message and writes the
+ * calls pile up text in _WriteCache, and each WriteLine adds its own message and writes the
  * result as timestamped lines. The file is flushed after every WriteLine.
  */
 using System;
@@ -12,7 +12,7 @@ namespace Norletec.Debugging
 	public class LogFileListener : TraceListener
 	{
 		StreamWriter _Writer;
-		string _WriteChache;
+		string _WriteCache;
 		
 		public LogFileListener()
 		{
@@ -34,7 +34,7 @@ namespace Norletec.Debugging
 		protected override void Dispose(bool disposing)
 		{
 			// Writes any text from an unfinished Write call before disposing.
-			if (!String.IsNullOrEmpty(_WriteChache)) {
+			if (!String.IsNullOrEmpty(_WriteCache)) {
 				WriteLine(String.Empty);
 			}
 			if (disposing) {
@@ -68,14 +68,14 @@ namespace Norletec.Debugging
 		
 		public override void Write(string message)
 		{
-			_WriteChache += message;
+			_WriteCache += message;
 		}
 		
 		public override void WriteLine(string message)
 		{
 			try {
 				try {
-					message = _WriteChache + message;
+					message = _WriteCache + message;
 					// Each line is written on its own, and blank lines are dropped; all lines get
 					// one shared timestamp.
 					string[] lines = message.Split(new [] {'\r', '\n'}, StringSplitOptions.RemoveEmptyEntries);
@@ -95,7 +95,7 @@ namespace Norletec.Debugging
 			} finally {
 				// The cache is cleared even when writing fails, so failed text is lost and not
 				// retried.
-				_WriteChache = String.Empty;
+				_WriteCache = String.Empty;
 			}
 		}
 	}

@@ -1,5 +1,5 @@
 /*
- * Sends trace output to clients over a named pipe server. Write calls pile up text in WriteChache,
+ * Sends trace output to clients over a named pipe server. Write calls pile up text in WriteCache,
  * and each WriteLine sends that text plus its own message as timestamped lines. Exceptions are
  * written as formatted text followed by their stack trace.
  */
@@ -15,7 +15,7 @@ namespace Norletec.Debugging
 		public static string PipeServerName = "NORLETEC Debugging {201953EB-5AB3-4c99-BCBE-F621958606EA}";
 		
 		public StreamWriter Writer { get; private set; }
-		public string WriteChache { get; private set; }
+		public string WriteCache { get; private set; }
 		
 		public RemoteListener()
 		{
@@ -29,7 +29,7 @@ namespace Norletec.Debugging
 		protected override void Dispose(bool disposing)
 		{
 			// Sends any text from an unfinished Write call before disposing.
-			if (!String.IsNullOrEmpty(WriteChache)) {
+			if (!String.IsNullOrEmpty(WriteCache)) {
 				WriteLine(String.Empty);
 			}
 			if (disposing) {
@@ -63,14 +63,14 @@ namespace Norletec.Debugging
 		
 		public override void Write(string message)
 		{
-			WriteChache += message;
+			WriteCache += message;
 		}
 		
 		public override void WriteLine(string message)
 		{
 			try {
 				try {
-					message = WriteChache + message;
+					message = WriteCache + message;
 					// Each line is written on its own, and blank lines are dropped. For example,
 					// Write("a") and then WriteLine("b\r\nc") give two lines, "ab" and "c", both
 					// with the same timestamp.
@@ -89,7 +89,7 @@ namespace Norletec.Debugging
 			} finally {
 				// The cache is cleared even when writing fails, so failed text is lost and not
 				// resent.
-				WriteChache = String.Empty;
+				WriteCache = String.Empty;
 			}
 		}
 	}

@@ -109,8 +109,6 @@ namespace Norletec.IO
 			Uri path = PackUriHelper.CreatePartUri(new Uri(partpath, UriKind.Relative));
 			PackagePart part = Package.GetPart(path);
 			
-			string temp = Path.GetTempFileName();
-			
 			// Read Xml document
 			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
 			// With no resolver, external DTDs and entities are not fetched while loading.

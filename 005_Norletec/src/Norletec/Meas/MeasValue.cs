@@ -145,7 +145,7 @@ namespace Norletec.Meas
         public static implicit operator double(MeasValue measvalue)
         {
             // 'int' must fit into 'double'
-            if (measvalue.IsNumber) return (double)Convert.ToDouble(measvalue.Value);
+            if (measvalue.IsNumber) return Convert.ToDouble(measvalue.Value);
 
             string msg = "Conversion to 'double' is not supported for MeasValue '{0}'.";
             string emsg = string.Format(msg, measvalue.Name);
@@ -156,7 +156,7 @@ namespace Norletec.Meas
         public static implicit operator int(MeasValue measvalue)
         {
             // conversion to 'int' may lead to truncations!
-            if (measvalue.IsNumber) return (int)Convert.ToInt32(measvalue.Value);
+            if (measvalue.IsNumber) return Convert.ToInt32(measvalue.Value);
 
             string msg = "Conversion to 'int' is not supported for MeasValue '{0}'.";
             string emsg = string.Format(msg, measvalue.Name);
@@ -370,8 +370,8 @@ namespace Norletec.Meas
 
             if (valuetext.Contains("."))
             {
-                int train = valuetext.IndexOf('.');
-                int nrof_digits = (valuetext.Length - train) - 1;
+                int point = valuetext.IndexOf('.');
+                int nrof_digits = (valuetext.Length - point) - 1;
                 DoubleFormat = "F" + nrof_digits.ToString();
 
                 NumberFormatInfo ni = NumberFormatInfo.InvariantInfo;
