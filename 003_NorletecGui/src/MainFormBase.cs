@@ -391,7 +391,7 @@ namespace Norletec.Gui {
 							break;
 
 						case "programinformation":
-							using (AboutBox l_AboutBox = new AboutBox()) l_AboutBox.ShowDialog();
+							using (AboutBox aboutBox = new AboutBox()) aboutBox.ShowDialog();
 							break;
 
 						case "companyhomepage":

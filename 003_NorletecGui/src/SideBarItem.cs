@@ -16,7 +16,7 @@ namespace Norletec.Gui
 	public class SideBarItem: TableLayoutPanel
 	{
 		private bool _MouseInside;
-		private PictureBox _PicureBox;
+		private PictureBox _PictureBox;
 		private TableLayoutPanel _LayoutPanel;
 		private Label _TitleLabel;
 		private Label _DescrLabel;
@@ -39,14 +39,14 @@ namespace Norletec.Gui
 			MouseEnter += new EventHandler(_This_MouseEnter);
 			MouseLeave += new EventHandler(_This_MouseLeave);
 
-			_PicureBox = new PictureBox();
-			_PicureBox.Size = new Size(32, 32);
-			_PicureBox.Margin = new Padding(0, 0, 0, 0);
-			_PicureBox.Image = Resource.LoadImage(this, "Image.Missing.png");
-			_PicureBox.Click += new EventHandler(_This_Click);
-			_PicureBox.MouseEnter += new EventHandler(_This_MouseEnter);
-			_PicureBox.MouseLeave += new EventHandler(_This_MouseLeave);
-			Controls.Add(_PicureBox, 0, 0);
+			_PictureBox = new PictureBox();
+			_PictureBox.Size = new Size(32, 32);
+			_PictureBox.Margin = new Padding(0, 0, 0, 0);
+			_PictureBox.Image = Resource.LoadImage(this, "Image.Missing.png");
+			_PictureBox.Click += new EventHandler(_This_Click);
+			_PictureBox.MouseEnter += new EventHandler(_This_MouseEnter);
+			_PictureBox.MouseLeave += new EventHandler(_This_MouseLeave);
+			Controls.Add(_PictureBox, 0, 0);
 
 			//_LayoutPanel
 			_TitleLabel = new Label();
@@ -98,8 +98,8 @@ namespace Norletec.Gui
 		[Browsable(false)]
 		public Image Image
 		{
-			get { return _PicureBox.Image; }
-			set { _PicureBox.Image = value; }
+			get { return _PictureBox.Image; }
+			set { _PictureBox.Image = value; }
 		}
 
 		[Browsable(false)]

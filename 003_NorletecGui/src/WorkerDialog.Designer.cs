@@ -20,7 +20,7 @@ namespace Norletec.Gui {
 			this._StatusLabel = new System.Windows.Forms.Label();
 			this._LayoutPanel = new System.Windows.Forms.TableLayoutPanel();
 			this._PictureBox = new System.Windows.Forms.PictureBox();
-			this.separatorLine1 = new SeparatorLine();
+			this._Separator = new SeparatorLine();
 			this._LayoutPanel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this._PictureBox)).BeginInit();
 			this.SuspendLayout();
@@ -92,7 +92,7 @@ namespace Norletec.Gui {
 			this._LayoutPanel.Controls.Add(this._MessageLabel, 1, 1);
 			this._LayoutPanel.Controls.Add(this._PictureBox, 0, 1);
 			this._LayoutPanel.Controls.Add(this._StatusLabel, 0, 3);
-			this._LayoutPanel.Controls.Add(this.separatorLine1, 0, 5);
+			this._LayoutPanel.Controls.Add(this._Separator, 0, 5);
 			this._LayoutPanel.Controls.Add(this._ProgressBar, 0, 4);
 			this._LayoutPanel.Controls.Add(this._AbortButton, 2, 6);
 			this._LayoutPanel.Dock = System.Windows.Forms.DockStyle.Top;
@@ -119,16 +119,16 @@ namespace Norletec.Gui {
 			this._PictureBox.TabIndex = 7;
 			this._PictureBox.TabStop = false;
 			// 
-			// separatorLine1
+			// _Separator
 			// 
-			this.separatorLine1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
+			this._Separator.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
 						| System.Windows.Forms.AnchorStyles.Right)));
-			this._LayoutPanel.SetColumnSpan(this.separatorLine1, 3);
-			this.separatorLine1.Location = new System.Drawing.Point(9, 125);
-			this.separatorLine1.Name = "separatorLine1";
-			this.separatorLine1.Size = new System.Drawing.Size(376, 10);
-			this.separatorLine1.TabIndex = 6;
-			this.separatorLine1.Text = "separatorLine1";
+			this._LayoutPanel.SetColumnSpan(this._Separator, 3);
+			this._Separator.Location = new System.Drawing.Point(9, 125);
+			this._Separator.Name = "_Separator";
+			this._Separator.Size = new System.Drawing.Size(376, 10);
+			this._Separator.TabIndex = 6;
+			this._Separator.Text = "_Separator";
 			// 
 			// WorkerDialog
 			// 
@@ -160,7 +160,7 @@ namespace Norletec.Gui {
 		private System.Windows.Forms.Label _MessageLabel;
 		private System.Windows.Forms.ProgressBar _ProgressBar;
 		private System.Windows.Forms.Label _StatusLabel;
-		private SeparatorLine separatorLine1;
+		private SeparatorLine _Separator;
 		private System.Windows.Forms.PictureBox _PictureBox;
 		private System.Windows.Forms.TableLayoutPanel _LayoutPanel;
 	}

@@ -11,9 +11,9 @@ namespace Norletec.Gui
 {
 	public class WorkingIndicator: PictureBox
 	{
-		private ImageList _Imagelist;
+		private ImageList _ImageList;
 		private Timer _Timer;
-		private int _ImgageIndex;
+		private int _ImageIndex;
 		private IContainer _Components;
 
 		public WorkingIndicator()
@@ -28,16 +28,16 @@ namespace Norletec.Gui
 			if(DesignMode)
 				return;
 
-			_Imagelist = new ImageList();
-			_Imagelist.ImageSize = new Size(w, h);
-			_Imagelist.TransparentColor = Color.White;
+			_ImageList = new ImageList();
+			_ImageList.ImageSize = new Size(w, h);
+			_ImageList.TransparentColor = Color.White;
 
-			Image try33x33 = Resource.LoadImage(this, "Image.33x33.bmp");
+			Image sheet = Resource.LoadImage(this, "Image.33x33.bmp");
 
 			// Frames are taken row by row, left to right, so a 99 by 33 sheet yields three frames
 			// at x 0, 33 and 66.
-			for(int y=0; y<try33x33.Height; y+=h)
-				for(int x=0; x<try33x33.Width; x+=w)
+			for(int y=0; y<sheet.Height; y+=h)
+				for(int x=0; x<sheet.Width; x+=w)
 				{
 					Bitmap bmp = new Bitmap(w, h);
 
@@ -46,14 +46,14 @@ namespace Norletec.Gui
 						Rectangle imgrect = new Rectangle(x, y, w, h);
 						Rectangle bmprect = new Rectangle(0, 0, w, h);
 
-						graph.DrawImage(try33x33, bmprect, imgrect, GraphicsUnit.Pixel);
+						graph.DrawImage(sheet, bmprect, imgrect, GraphicsUnit.Pixel);
 					}
 
-					_Imagelist.Images.Add(bmp);
+					_ImageList.Images.Add(bmp);
 				}
 
 			_Components = new Container();
-			_Components.Add(_Imagelist);
+			_Components.Add(_ImageList);
 
 			_Timer = new Timer(_Components);
 
@@ -86,13 +86,13 @@ namespace Norletec.Gui
 				// The index starts at 0 and wraps to 0 once it reaches the frame count. With three
 				// frames the images shown are 1, 2, 0, 1 and so on. Nothing is shown before the
 				// first tick.
-				_ImgageIndex++;
+				_ImageIndex++;
 
-				if(_ImgageIndex >= _Imagelist.Images.Count)
-					_ImgageIndex = 0;
+				if(_ImageIndex >= _ImageList.Images.Count)
+					_ImageIndex = 0;
 
 				Image previous = Image;
-				Image = _Imagelist.Images[_ImgageIndex];
+				Image = _ImageList.Images[_ImageIndex];
 				if(previous != null)
 					previous.Dispose();
 			}
