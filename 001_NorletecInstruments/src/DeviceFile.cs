@@ -29,11 +29,10 @@ namespace Norletec.Instruments
         internal static string Read(Device device, string filename)
         {
             var sb = new StringBuilder();
-            var msg = new CommMessage();
-            msg = device.TransmitSafe("file.open", filename);
+            device.TransmitSafe("file.open", filename);
             while (true)
             {
-                msg = device.Transmit("file.read", "?");
+                var msg = device.Transmit("file.read", "?");
                 if (msg.Parameter.Length == 0) break;
                 sb.Append(msg.Parameter);
             }
@@ -166,7 +165,6 @@ namespace Norletec.Instruments
         public static DeviceFile Open(Device device, string filename)
         {
             var result = new DeviceFile(filename);
-            result.FileName = filename;
             result.ReadInfo(device);
             result.Origin = device.Info;
             return result;

@@ -107,8 +107,8 @@ namespace Norletec.Instruments
             {
                 throw new FileNotFoundException("Firmware file not found", path);
             }
-            var firrmware = new FirmwareFile();
-            firrmware.FullPath = path;
+            var firmware = new FirmwareFile();
+            firmware.FullPath = path;
             string tmp = null;
             try
             {
@@ -119,7 +119,7 @@ namespace Norletec.Instruments
                     {
                         string line; while (null != (line = fs.ReadLine()))
                         {
-                            if (line.StartsWith("S3")) firrmware.SrecLines.Add(line);
+                            if (line.StartsWith("S3")) firmware.SrecLines.Add(line);
                         }
                     }
                 }
@@ -138,36 +138,36 @@ namespace Norletec.Instruments
 
                         // helper
                         string fpath = String.Empty;
-                        ZipEntry mentry = null, hentry = null;
+                        ZipEntry descentry = null, srecentry = null;
 
                         // locate entries by name
                         foreach (ZipEntry entry in zip.Entries)
                         {
-                            if (entry.FileName.EndsWith(".srec")) hentry = entry;
-                            if (entry.FileName == "FirmwareDesc.xml") mentry = entry;
+                            if (entry.FileName.EndsWith(".srec")) srecentry = entry;
+                            if (entry.FileName == "FirmwareDesc.xml") descentry = entry;
                         }
-                        if ((null == hentry) | (null == mentry))
+                        if ((null == srecentry) | (null == descentry))
                             throw new FileLoadException("File content incomplete", path);
-                        if (!IsInsideFolder(tmp, Path.Combine(tmp, hentry.FileName)) ||
-                            !IsInsideFolder(tmp, Path.Combine(tmp, mentry.FileName)))
+                        if (!IsInsideFolder(tmp, Path.Combine(tmp, srecentry.FileName)) ||
+                            !IsInsideFolder(tmp, Path.Combine(tmp, descentry.FileName)))
                             throw new FileLoadException("General format failure", path);
                         
                         // unpack entries
-                        var password = Path.GetFileNameWithoutExtension(hentry.FileName);
+                        var password = Path.GetFileNameWithoutExtension(srecentry.FileName);
 
                         //read firmware content
                         try
                         {
                             try
                             {
-                                fpath = Path.Combine(tmp, hentry.FileName);
-                                hentry.ExtractWithPassword(tmp, true, password);
+                                fpath = Path.Combine(tmp, srecentry.FileName);
+                                srecentry.ExtractWithPassword(tmp, true, password);
                                 using (TextReader file = File.OpenText(fpath))
                                 {
                                     string line;
                                     while (null != (line = file.ReadLine()))
                                     {
-                                        if (line.StartsWith("S3")) firrmware.SrecLines.Add(line);
+                                        if (line.StartsWith("S3")) firmware.SrecLines.Add(line);
                                     }
                                 }
                             }
@@ -186,9 +186,9 @@ namespace Norletec.Instruments
                         {
                             try
                             {
-                                fpath = Path.Combine(tmp, mentry.FileName);
-                                mentry.ExtractWithPassword(tmp, true, password);
-                                firrmware.HeaderXml.Load(fpath);
+                                fpath = Path.Combine(tmp, descentry.FileName);
+                                descentry.ExtractWithPassword(tmp, true, password);
+                                firmware.HeaderXml.Load(fpath);
                                 File.Delete(fpath);
                             }
                             catch (Exception ex)
@@ -205,7 +205,7 @@ namespace Norletec.Instruments
                         Directory.Delete(tmp, true);
                     }
                 }
-                return firrmware;
+                return firmware;
             }
             catch (Exception ex)
             {

@@ -60,24 +60,24 @@ namespace Norletec.Instruments.Gui
         bounds.X += 48;
         bounds.Width -= 48;
 
-        var bounds1 = bounds;
-        bounds1.Height = 14;
+        var titleBounds = bounds;
+        titleBounds.Height = 14;
 
-        var bounds2 = bounds;
-        bounds2.Offset(2, bounds1.Height);
+        var detailsBounds = bounds;
+        detailsBounds.Offset(2, titleBounds.Height);
 
         var item = (DeviceInfo)Items[e.Index];
 
-        string n = item.DeviceName + "  ( #" + item.Serialnumber + " )";
-        string i = "at " + item.Connection + "    SW : " + item.Software;
+        string title = item.DeviceName + "  ( #" + item.Serialnumber + " )";
+        string details = "at " + item.Connection + "    SW : " + item.Software;
 
         var color = selected ? Color.White : ForeColor;
 
         var brush = new SolidBrush(color);
 
         var font = new Font(Font, FontStyle.Bold);
-        graphics.DrawString(n, font, brush, bounds1);
-        graphics.DrawString(i, Font, brush, bounds2);
+        graphics.DrawString(title, font, brush, titleBounds);
+        graphics.DrawString(details, Font, brush, detailsBounds);
         font.Dispose();
         brush.Dispose();
       }

@@ -221,7 +221,7 @@ namespace Norletec.Instruments.Gui
 			}
 		}
 
-		private void _SelectConfig_LinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		private void _SelectConfigLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			Cursor.Current = Cursors.WaitCursor;
 			try
@@ -260,7 +260,7 @@ namespace Norletec.Instruments.Gui
 			{
 				var item = (MenuItem)sender;
 				_SelectedConfig = item.Text;
-				_SelectConfig_LinkLabel.Text = _SelectedConfig;
+				_SelectConfigLink.Text = _SelectedConfig;
 			}
 			catch (Exception ex) { MessageBox.Development(ex); }
 			Cursor.Current = Cursors.Default;
@@ -278,7 +278,7 @@ namespace Norletec.Instruments.Gui
 		private XmlEditControl _ConfigContentTextBox;
 		private LinkLabel _ConfigLoadFileLink;
 		private LinkLabel _ConfigSaveFileLink;
-		private LinkLabel _SelectConfig_LinkLabel;
+		private LinkLabel _SelectConfigLink;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -300,7 +300,7 @@ namespace Norletec.Instruments.Gui
 			_ConfigResetButton = new Button();
 			_ConfigLoadFileLink = new LinkLabel();
 			_ConfigSaveFileLink = new LinkLabel();
-			_SelectConfig_LinkLabel = new LinkLabel();
+			_SelectConfigLink = new LinkLabel();
 			_LayoutPanel.SuspendLayout();
 			_ConfigContentPanel.SuspendLayout();
 			SuspendLayout();
@@ -320,7 +320,7 @@ namespace Norletec.Instruments.Gui
 			_LayoutPanel.Controls.Add(_ConfigResetButton, 4, 3);
 			_LayoutPanel.Controls.Add(_ConfigLoadFileLink, 3, 4);
 			_LayoutPanel.Controls.Add(_ConfigSaveFileLink, 4, 4);
-			_LayoutPanel.Controls.Add(_SelectConfig_LinkLabel, 0, 4);
+			_LayoutPanel.Controls.Add(_SelectConfigLink, 0, 4);
 			_LayoutPanel.Dock = DockStyle.Fill;
 			_LayoutPanel.Location = new Point(6, 68);
 			_LayoutPanel.Name = "_LayoutPanel";
@@ -439,21 +439,21 @@ namespace Norletec.Instruments.Gui
 			_ConfigSaveFileLink.VisitedLinkColor = Color.SteelBlue;
 			_ConfigSaveFileLink.LinkClicked += _ConfigSaveFileLink_LinkClicked;
 			//
-			// _SelectConfig_LinkLabel
+			// _SelectConfigLink
 			//
-			_SelectConfig_LinkLabel.ActiveLinkColor = Color.SteelBlue;
-			_SelectConfig_LinkLabel.AutoSize = true;
-			_SelectConfig_LinkLabel.Font = new Font("Tahoma", 12F, FontStyle.Bold, GraphicsUnit.Point, 0);
-			_SelectConfig_LinkLabel.LinkColor = Color.SteelBlue;
-			_SelectConfig_LinkLabel.Location = new Point(3, 45);
-			_SelectConfig_LinkLabel.Margin = new Padding(3);
-			_SelectConfig_LinkLabel.Name = "_SelectConfig_LinkLabel";
-			_SelectConfig_LinkLabel.Size = new Size(172, 19);
-			_SelectConfig_LinkLabel.TabIndex = 24;
-			_SelectConfig_LinkLabel.TabStop = true;
-			_SelectConfig_LinkLabel.Text = "Select configuration";
-			_SelectConfig_LinkLabel.VisitedLinkColor = Color.SteelBlue;
-			_SelectConfig_LinkLabel.LinkClicked += _SelectConfig_LinkLabel_LinkClicked;
+			_SelectConfigLink.ActiveLinkColor = Color.SteelBlue;
+			_SelectConfigLink.AutoSize = true;
+			_SelectConfigLink.Font = new Font("Tahoma", 12F, FontStyle.Bold, GraphicsUnit.Point, 0);
+			_SelectConfigLink.LinkColor = Color.SteelBlue;
+			_SelectConfigLink.Location = new Point(3, 45);
+			_SelectConfigLink.Margin = new Padding(3);
+			_SelectConfigLink.Name = "_SelectConfigLink";
+			_SelectConfigLink.Size = new Size(172, 19);
+			_SelectConfigLink.TabIndex = 24;
+			_SelectConfigLink.TabStop = true;
+			_SelectConfigLink.Text = "Select configuration";
+			_SelectConfigLink.VisitedLinkColor = Color.SteelBlue;
+			_SelectConfigLink.LinkClicked += _SelectConfigLink_LinkClicked;
 			//
 			// PageDeviceConfig
 			//

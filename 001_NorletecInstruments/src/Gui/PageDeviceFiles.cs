@@ -81,7 +81,7 @@ namespace Norletec.Instruments.Gui
             _LayoutPanel.Enabled = this.DeviceConnected;
 
             bool fileModified = _File != null && _File.Text != _FileContentTextBox.Text;
-            bool fileTooBig = _File != null && _FileContentTextBox.Text.Length > (int)_File.MaxSize;
+            bool fileTooBig = _File != null && _FileContentTextBox.Text.Length > _File.MaxSize;
             _FileContentModifiedLabel.Visible = fileModified;
 
             _FileSaveButton.Enabled = _File != null && _File.CanWrite;
@@ -124,7 +124,7 @@ namespace Norletec.Instruments.Gui
 
             _FileNameValueLabel.Text = _File.FileName;
             _FileAccessValueLabel.Text = _File.AccessMode.ToString();
-            _FileMaxSizeValueLabel.Text = (int)_File.MaxSize + " byte";
+            _FileMaxSizeValueLabel.Text = _File.MaxSize + " byte";
             _FileUsedSizeValueLabel.Text = (_File.CanWrite) ? (_File.UsedSize + " byte") : "[dynamic]";
             _FileTypeValueLabel.Text = type;
             _FileOriginValueLabel.Text = origin;

@@ -43,17 +43,17 @@ namespace Norletec.Instruments.Gui {
 			}
 		}
 
-		Boolean _Timer_Inside = false;
+		Boolean _TimerTickRunning = false;
 
 		void _Timer_Tick(Object sender, EventArgs e) {
-			if (this._Timer_Inside) {
+			if (this._TimerTickRunning) {
 				return;
 			}
-			this._Timer_Inside = true;
+			this._TimerTickRunning = true;
 			try {
 				String newOutput = String.Empty;
-				int safetyFlag = 10;
-				while (0 < safetyFlag--) {
+				int readsLeft = 10;
+				while (0 < readsLeft--) {
 					var response = this.Device.Transmit("diag.trace ?");
 					if ("none" == response.Parameter) {
 						break;
@@ -76,20 +76,20 @@ namespace Norletec.Instruments.Gui {
 			} catch (Exception ex) {
 				this.StatusError = ex.Message;
 			} finally {
-				this._Timer_Inside = false;
+				this._TimerTickRunning = false;
 			}
 		}
 
 		void _StartStopButton_Click(Object sender, EventArgs e) {
 			try {
 				if (this._Timer.Enabled) {
-					this._Timer_Inside = false;
+					this._TimerTickRunning = false;
 					this._Timer.Enabled = false;
 					this.Device.Disconnect();
 				} else {
 					this.Device.Connect(this.Connection);
 					this.Device.Comm.ReadTimeout = 500;
-					this._Timer_Inside = false;
+					this._TimerTickRunning = false;
 					this._Timer.Enabled = true;
 				}
 			} catch (Exception) {

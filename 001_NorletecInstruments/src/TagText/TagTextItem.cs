@@ -29,7 +29,7 @@ namespace Norletec.Instruments.TagText
 		/// <returns> New tag text object</returns>
 		public Object Clone()
 		{
-			TagTextItem result = new TagTextItem(this.Name, this.StoreName); ;
+			TagTextItem result = new TagTextItem(this.Name, this.StoreName);
 			return result;
 		}
 

@@ -171,24 +171,24 @@ namespace Norletec.Instruments.TagText
 			}
 
 			// Save the zip file to temp folder.
-			string zipFilePath = System.IO.Path.GetTempPath();
+			string tempFolder = System.IO.Path.GetTempPath();
 			string zipXmlFile = string.Empty;
 			string curpath = System.IO.Directory.GetCurrentDirectory();
 			try
 			{
-				Directory.SetCurrentDirectory(zipFilePath);
-				using (ZipFile zip1 = new ZipFile(path))
+				Directory.SetCurrentDirectory(tempFolder);
+				using (ZipFile zip = new ZipFile(path))
 				{
-					foreach (ZipEntry ent in zip1.Entries)
+					foreach (ZipEntry ent in zip.Entries)
 					{
-						if (!IsInsideFolder(zipFilePath, ent.FileName))
+						if (!IsInsideFolder(tempFolder, ent.FileName))
 						{
 							string msg = "Invalid entry name in " + path;
 							throw new NorletecException(msg);
 						}
 						zipXmlFile = ent.FileName;
 						string pw = zipXmlFile;
-						ent.ExtractWithPassword(zipFilePath, true, pw);
+						ent.ExtractWithPassword(tempFolder, true, pw);
 
 						TagTextList tempTagTextPack = CreateFromXml(zipXmlFile);
 						File.Delete(zipXmlFile);
@@ -219,13 +219,13 @@ namespace Norletec.Instruments.TagText
 		public void SaveToZip(string path)
 		{
 			// Save the zip file to temp folder.
-			string zipFilePath = System.IO.Path.GetTempPath();
+			string tempFolder = System.IO.Path.GetTempPath();
 			string zipXmlFile = string.Empty;
 			List<string> zipXmlFiles = new List<string>();
 			string curpath = System.IO.Directory.GetCurrentDirectory();
 			try
 			{
-				Directory.SetCurrentDirectory(zipFilePath);
+				Directory.SetCurrentDirectory(tempFolder);
 				using (ZipFile zip = new ZipFile())
 				{
 					foreach (TagTextItem item in this)
