@@ -148,27 +148,27 @@ namespace Norletec.Instruments.Ppid
 
             for(int i = 0; i < names.Length; i++)
             {
-                var name_ = names[i];
-                var unit_ = units[i];
-                var type_ = types[i];
+                var name = names[i];
+                var unittext = units[i];
+                var type = types[i];
 
-                datatable.Columns.Add(name_);
+                datatable.Columns.Add(name);
 
                 // Shown name: for example "gas.conc" becomes "GAS CONC", while the table column
                 // keeps the raw name.
-                ColumnNames[i] = name_.Replace('.', ' ').ToUpper();
+                ColumnNames[i] = name.Replace('.', ' ').ToUpper();
 
-                var u = MeasUnits.None;
-                // If the text is not a unit name, TryParse fails and u holds the enum's default
+                var unit = MeasUnits.None;
+                // If the text is not a unit name, TryParse fails and unit holds the enum's default
                 // value. A unit that formats to text X is stored as "[X]", and an empty one stays
                 // empty.
-                Enum.TryParse(unit_, true, out u);
-                var unit_str = u.Format();
+                Enum.TryParse(unittext, true, out unit);
+                var unit_str = unit.Format();
                 if(!string.IsNullOrEmpty(unit_str))
                     unit_str = string.Format("[{0}]", unit_str);
                 ColumnUnits[i] = unit_str;
 
-                ColumnTypes[i] = type_;
+                ColumnTypes[i] = type;
             }
 
             foreach(var l in lines)
@@ -193,7 +193,7 @@ namespace Norletec.Instruments.Ppid
                     var type = ColumnTypes[i];
                     switch(type)
                     {
-                    case "string": obj = text.ToString(); break;
+                    case "string": obj = text; break;
 
                     // The numbers and times are parsed with the current culture.
                     case "int":   obj = int.Parse(text); break;

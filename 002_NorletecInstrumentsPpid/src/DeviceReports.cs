@@ -46,8 +46,7 @@ namespace Norletec.Instruments.Ppid {
 			//----------------- Fill-Template JS Functions -------------------------
 			//----------------- Save-and-Navigate to page --------------------------
 			String content = null;
-			String sourcepath = templatepath;
-			using (StreamReader reader = File.OpenText(sourcepath)) {
+			using (StreamReader reader = File.OpenText(templatepath)) {
 				content = reader.ReadToEnd();
 			}
 
@@ -57,7 +56,6 @@ namespace Norletec.Instruments.Ppid {
 
 			var currentTime = DateTime.Now;
 			content = content.Replace(@"##date##", currentTime.FormatToDate());
-			content = content.Replace(@"##time##", currentTime.FormatToTime());
 			content = content.Replace(@"##time##", currentTime.FormatToTime());
 			content = content.Replace(@"##serialnumber##", @"#" + device.Serialnumber);
 
@@ -96,11 +94,11 @@ namespace Norletec.Instruments.Ppid {
 			String loggingfirst = "";
 			String logginglast = "";
 			if (0 != logdata.DataTable.Rows.Count) {
-				var row = logdata.DataTable.Rows[0];
-				var row1 = logdata.DataTable.Rows[logdata.DataTable.Rows.Count - 1];
+				var firstrow = logdata.DataTable.Rows[0];
+				var lastrow = logdata.DataTable.Rows[logdata.DataTable.Rows.Count - 1];
 
-				loggingfirst = row[1].ToString();
-				logginglast = row1[1].ToString();
+				loggingfirst = firstrow[1].ToString();
+				logginglast = lastrow[1].ToString();
 			}
 
 			book.Replace(@"##loggingdatafirst##", loggingfirst);
@@ -133,11 +131,11 @@ namespace Norletec.Instruments.Ppid {
 			String loggingfirst = "";
 			String logginglast = "";
 			if (0 != logdata.DataTable.Rows.Count) {
-				var row = logdata.DataTable.Rows[0];
-				var row1 = logdata.DataTable.Rows[logdata.DataTable.Rows.Count - 1];
+				var firstrow = logdata.DataTable.Rows[0];
+				var lastrow = logdata.DataTable.Rows[logdata.DataTable.Rows.Count - 1];
 
-				loggingfirst = row[1].ToString();
-				logginglast = row1[1].ToString();
+				loggingfirst = firstrow[1].ToString();
+				logginglast = lastrow[1].ToString();
 			}
 
 			book.Replace(@"##loggingdatafirst##", loggingfirst);
@@ -200,11 +198,11 @@ namespace Norletec.Instruments.Ppid {
 			String loggingfirst = "";
 			String logginglast = "";
 			if (0 != logdata.DataTable.Rows.Count) {
-				var row = logdata.DataTable.Rows[0];
-				var row1 = logdata.DataTable.Rows[logdata.DataTable.Rows.Count - 1];
+				var firstrow = logdata.DataTable.Rows[0];
+				var lastrow = logdata.DataTable.Rows[logdata.DataTable.Rows.Count - 1];
 
-				loggingfirst = row[1].ToString();
-				logginglast = row1[1].ToString();
+				loggingfirst = firstrow[1].ToString();
+				logginglast = lastrow[1].ToString();
 			}
 
 			book.Replace(@"##loggingdatafirst##", loggingfirst);
@@ -267,11 +265,11 @@ namespace Norletec.Instruments.Ppid {
 			String loggingfirst = "";
 			String logginglast = "";
 			if (0 != logdata.DataTable.Rows.Count) {
-				var row = logdata.DataTable.Rows[0];
-				var row1 = logdata.DataTable.Rows[logdata.DataTable.Rows.Count - 1];
+				var firstrow = logdata.DataTable.Rows[0];
+				var lastrow = logdata.DataTable.Rows[logdata.DataTable.Rows.Count - 1];
 
-				loggingfirst = row[1].ToString();
-				logginglast = row1[1].ToString();
+				loggingfirst = firstrow[1].ToString();
+				logginglast = lastrow[1].ToString();
 			}
 
 			book.Replace(@"##loggingdatafirst##", loggingfirst);
@@ -347,11 +345,11 @@ namespace Norletec.Instruments.Ppid {
 			String loggingfirst = "";
 			String logginglast = "";
 			if (0 != logdata.DataTable.Rows.Count) {
-				var row = logdata.DataTable.Rows[0];
-				var row1 = logdata.DataTable.Rows[logdata.DataTable.Rows.Count - 1];
+				var firstrow = logdata.DataTable.Rows[0];
+				var lastrow = logdata.DataTable.Rows[logdata.DataTable.Rows.Count - 1];
 
-				loggingfirst = row[1].ToString();
-				logginglast = row1[1].ToString();
+				loggingfirst = firstrow[1].ToString();
+				logginglast = lastrow[1].ToString();
 			}
 
 			book.Replace(@"##loggingdatafirst##", loggingfirst);

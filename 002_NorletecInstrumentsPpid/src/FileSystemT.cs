@@ -43,12 +43,9 @@ namespace Norletec.Instruments.Ppid {
 
 				//  Convert filename to log-device-id
 				String idstr = response.Parameter;
-				String[] parts;
-				String ident;
+				String[] parts = idstr.Split('\\');
+				String ident = parts[parts.Length - 1];
 				long id;
-				parts = idstr.Split('\\');
-				ident = parts[parts.Length - 1];
-				id = 0;
 
 				if (!long.TryParse(ident, out id)) {
 					isErrors = true;

@@ -144,8 +144,8 @@ namespace Norletec.Instruments.Ppid {
 
 			Single value = Single.Parse(factor, styles, infos);
 			Boolean isValid = true;
-			isValid &= (0.1f <= value);
-			isValid &= (10.0f >= value);
+			isValid &= (ResponseItem.MinFactor <= value);
+			isValid &= (ResponseItem.MaxFactor >= value);
 
 			if (false == isValid) {
 				String format = "Factor\nmust be between {0:F2} and {1:F2}";

@@ -27,8 +27,8 @@ namespace Norletec.Instruments.Ppid
 
             foreach(XmlNode node in doc.RootNode)
             {
-                var new_node = ResponseItem.FromXmlNode(node);
-                instance.Add(new_node);
+                var item = ResponseItem.FromXmlNode(node);
+                instance.Add(item);
             }
             return instance;
         }

@@ -42,9 +42,9 @@ namespace Norletec.Instruments.Ppid
                     // Setting DataSource to null and back to the same object makes the list
                     // rebuild its items; if this fails, the error is ignored and the selection
                     // reset still runs.
-                    object raw_selected_items = DataSource;
+                    object source = DataSource;
                     DataSource = null;
-                    DataSource = raw_selected_items;
+                    DataSource = source;
 
                     RefreshItems();
                 }
@@ -104,14 +104,12 @@ namespace Norletec.Instruments.Ppid
                 // indented by 2 pixels.
                 var rect = e.Bounds;
                 rect.Inflate(-2,-2);
-                var nmrecr = rect;
-                nmrecr.Height = 14;
-                var idrect = rect; idrect.Height = rect.Height - nmrecr.Height;
-                idrect.Y += nmrecr.Height;
-                idrect.X +=    2;
-                idrect.Width -= 2;
-                var facrect = idrect; facrect.Offset(0,13);
-                var unrect = facrect; unrect.Inflate(-50,-0); unrect.Offset(200,-3);
+                var namerect = rect;
+                namerect.Height = 14;
+                var commonrect = rect; commonrect.Height = rect.Height - namerect.Height;
+                commonrect.Y += namerect.Height;
+                commonrect.X +=    2;
+                commonrect.Width -= 2;
 
                 var item = (ResponseItem)Items[e.Index];
                 // The title joins the name and the factor: name X with factor 2 gives "X  ( x 2
@@ -139,8 +137,8 @@ namespace Norletec.Instruments.Ppid
 
                 var brush = new SolidBrush(mycolor);
                 var font_bold = new Font(this.Font, FontStyle.Bold);
-                gr.DrawString(strdisplayname, font_bold, brush, nmrecr);
-                gr.DrawString(strcommon, Font, brush, idrect);
+                gr.DrawString(strdisplayname, font_bold, brush, namerect);
+                gr.DrawString(strcommon, Font, brush, commonrect);
                 font_bold.Dispose();
                 brush.Dispose();
             }
