@@ -26,14 +26,14 @@ namespace Ppid.ControlCenter
 
             MainFormBase mainForm = new MainFormBase();
             mainForm.Size = new System.Drawing.Size(1000, 700);
-            mainForm.AddPage(new Ppid.Pages.PageSettings());
-            mainForm.AddPage(new Ppid.Pages.PageUserResponseList());
-            mainForm.AddPage(new Pages.PageLoggingDataAuto());
-            mainForm.AddPage(new Pages.PageLoggingDataManual());
-            mainForm.AddPage(new Pages.PageLoggingAlarm());
-            mainForm.AddPage(new Pages.PageLoggingEvent());
-            mainForm.AddPage(new Pages.PageOnlineMeas());
-            mainForm.AddPage(new Ppid.Pages.PageProgramSettings());
+            mainForm.AddPage(new PageSettings());
+            mainForm.AddPage(new PageUserResponseList());
+            mainForm.AddPage(new PageLoggingDataAuto());
+            mainForm.AddPage(new PageLoggingDataManual());
+            mainForm.AddPage(new PageLoggingAlarm());
+            mainForm.AddPage(new PageLoggingEvent());
+            mainForm.AddPage(new PageOnlineMeas());
+            mainForm.AddPage(new PageProgramSettings());
 
             System.Windows.Forms.Application.Run(mainForm);
 
