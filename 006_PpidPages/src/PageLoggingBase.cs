@@ -45,9 +45,9 @@ namespace Ppid.Pages
     {
       base.OnConfig(config, mode, xsection);
 
-      int pi = _DataPeriodIndex;
-      config.Access(mode, xsection, "dataperiodindex", ref pi);
-      _SetDataPeriod(pi);
+      int periodindex = _DataPeriodIndex;
+      config.Access(mode, xsection, "dataperiodindex", ref periodindex);
+      _SetDataPeriod(periodindex);
     }
 
     protected override void OnIdle()
@@ -65,15 +65,15 @@ namespace Ppid.Pages
     {
       try
       {
-        ContextMenu cm = new ContextMenu();
+        ContextMenu menu = new ContextMenu();
         int i = 0;
-        foreach (string ix in _DataPeriodTexts)
+        foreach (string text in _DataPeriodTexts)
         {
-          MenuItem it = cm.MenuItems.Add(ix);
-          it.Tag = i++;
-          it.Click += new System.EventHandler(_DataPeriodLinkMenuItem_Click);
+          MenuItem item = menu.MenuItems.Add(text);
+          item.Tag = i++;
+          item.Click += new System.EventHandler(_DataPeriodLinkMenuItem_Click);
         }
-        cm.Show(this, this.PointToClient(MousePosition));
+        menu.Show(this, this.PointToClient(MousePosition));
       }
       catch (Exception ex)
       {
@@ -85,9 +85,9 @@ namespace Ppid.Pages
     {
       try
       {
-        MenuItem mi = (MenuItem)sender;
-        int pi = (int)mi.Tag;
-        _SetDataPeriod(pi);
+        MenuItem item = (MenuItem)sender;
+        int periodindex = (int)item.Tag;
+        _SetDataPeriod(periodindex);
       }
       catch (Exception ex)
       {
@@ -120,9 +120,9 @@ namespace Ppid.Pages
 
         for (int i = 0; i < _DataGridView.Columns.Count; i++)
         {
-          var dgv = _DataGridView.Columns[i];
-          dgv.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-          dgv.HeaderText = data.ColumnNames[i] + "\n" + data.ColumnUnits[i];
+          var column = _DataGridView.Columns[i];
+          column.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+          column.HeaderText = data.ColumnNames[i] + "\n" + data.ColumnUnits[i];
         }
 
         OnReadDataComplete(_DataGridView, data);
@@ -145,8 +145,8 @@ namespace Ppid.Pages
       string outputpath;
       try
       {
-        DateTime t = DateTime.Now;
-        outputpath = OnCreateReportPath(t);
+        DateTime time = DateTime.Now;
+        outputpath = OnCreateReportPath(time);
         string dir = Path.GetDirectoryName(outputpath);
         Directory.CreateDirectory(dir);
 
@@ -162,7 +162,7 @@ namespace Ppid.Pages
         if (DialogResult.OK != dlg.ShowDialog(this)) return;
 
         outputpath = dlg.FileName;
-        OnCreateReport(outputpath, t);
+        OnCreateReport(outputpath, time);
         _LastReportPath = outputpath;
         string s = "Report saved : " + outputpath;
         StatusText = s;
@@ -221,23 +221,22 @@ namespace Ppid.Pages
     {
       try
       {
-        DataGridViewSelectedRowCollection rowcoll = _DataGridView.SelectedRows;
-        if (0 == rowcoll.Count) return;
+        DataGridViewSelectedRowCollection selectedrows = _DataGridView.SelectedRows;
+        if (0 == selectedrows.Count) return;
 
-        List<DataRow> drowrefs = new List<DataRow>();
-        DataTable data = (DataTable)_DataGridView.DataSource;
-        foreach (DataGridViewRow i in rowcoll)
+        List<DataRow> datarows = new List<DataRow>();
+        foreach (DataGridViewRow gridrow in selectedrows)
         {
-          var drv = i.DataBoundItem as DataRowView;
-          drowrefs.Add(drv.Row);
+          var rowview = gridrow.DataBoundItem as DataRowView;
+          datarows.Add(rowview.Row);
         }
-        if (0 == drowrefs.Count) return;
+        if (0 == datarows.Count) return;
 
         // Open viewer which contain GPS data
         {
           string templatepath = ProgramSettings.TemplateMapsViewerPath;
           bool hasvaliddata = false;
-          DeviceReports.OpenMapsViewer(templatepath, Device, drowrefs, ref hasvaliddata);
+          DeviceReports.OpenMapsViewer(templatepath, Device, datarows, ref hasvaliddata);
           if (!hasvaliddata)
           {
             string s = "No valid GPS data in selected items";
@@ -281,18 +280,18 @@ namespace Ppid.Pages
 
     private DateTime _GetBeginTime(int index)
     {
-      DateTime n = DateTime.Now;
-      DateTime t = new DateTime(n.Year, n.Month, n.Day);
+      DateTime now = DateTime.Now;
+      DateTime today = new DateTime(now.Year, now.Month, now.Day);
 
       DateTime begin = DateTime.MinValue;
       switch (index)
       {
-        case 0: begin = t; break;
-        case 1: begin = t.AddDays(-1); break;
-        case 2: begin = t.AddDays(-(int)t.DayOfWeek); break;
-        case 3: begin = t.AddDays(-(int)t.DayOfWeek - 7); break;
-        case 4: begin = new DateTime(n.Year, n.Month, 1); break;
-        case 5: begin = new DateTime(n.Year, n.Month, 1).AddMonths(-1); break;
+        case 0: begin = today; break;
+        case 1: begin = today.AddDays(-1); break;
+        case 2: begin = today.AddDays(-(int)today.DayOfWeek); break;
+        case 3: begin = today.AddDays(-(int)today.DayOfWeek - 7); break;
+        case 4: begin = new DateTime(now.Year, now.Month, 1); break;
+        case 5: begin = new DateTime(now.Year, now.Month, 1).AddMonths(-1); break;
         case 6: begin = new DateTime(2000, 1, 1); break;
 
         case 7:
@@ -300,11 +299,11 @@ namespace Ppid.Pages
           PickDateTimeDialog dlg = new PickDateTimeDialog();
           dlg.MinDateTime = new DateTime(2000, 1, 1);
           dlg.MaxDateTime = DateTime.Now;
-          dlg.Value = t;
-          DialogResult r = dlg.ShowDialog();
-          DateTime x = dlg.Value;
+          dlg.Value = today;
+          DialogResult result = dlg.ShowDialog();
+          DateTime picked = dlg.Value;
           dlg.Dispose();
-          if (DialogResult.OK == r) begin = x;
+          if (DialogResult.OK == result) begin = picked;
           break;
       }
 
@@ -354,7 +353,7 @@ namespace Ppid.Pages
       bool is_data_error = false;
       #region Data transfer
 
-      int t = Device.Comm.ReadTimeout;
+      int readtimeout = Device.Comm.ReadTimeout;
       Device.Comm.ReadTimeout = 10000;
 
       WorkerDialog dlg = new WorkerDialog();
@@ -363,8 +362,8 @@ namespace Ppid.Pages
       {
         context.Status = "Preparing instrument";
 
-        string b = begin.FormatToDateTime();
-        long index = Device.TransmitSafe(log_cmd_name + ".begin", b).ParameterAsInt;
+        string begintext = begin.FormatToDateTime();
+        long index = Device.TransmitSafe(log_cmd_name + ".begin", begintext).ParameterAsInt;
         if (0 > index) return;
 
         long istart, ivalue = 0;
@@ -378,20 +377,20 @@ namespace Ppid.Pages
           context.CheckCancelationPending();
 
           string param = index.ToString() + ";" + count.ToString();
-          CommMessage resplines = Device.TransmitSafe(log_cmd_name + ".values", param);
-          if (!string.IsNullOrEmpty(resplines.Parameter))
+          CommMessage response = Device.TransmitSafe(log_cmd_name + ".values", param);
+          if (!string.IsNullOrEmpty(response.Parameter))
           {
-            string[] lns = resplines.Parameter.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] textlines = response.Parameter.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             bool isend = false;
-            foreach (string ln in lns)
+            foreach (string textline in textlines)
             {
-              string[] v = ln.Split(new char[] { ';' });
-              DateTime cacheindexdt = DateTime.Parse(v[1]);
+              string[] values = textline.Split(new char[] { ';' });
+              DateTime cacheindexdt = DateTime.Parse(values[1]);
               isend = (cacheindexdt < begin); // ordering is reverse
-              if (!isend) lines.Add(v);
+              if (!isend) lines.Add(values);
             }
             if (isend) break;
-            context.Status = "Reading data from " + resplines.ParameterAsStringArray[1];
+            context.Status = "Reading data from " + response.ParameterAsStringArray[1];
           }
           else
           {
@@ -409,7 +408,7 @@ namespace Ppid.Pages
 
       dlg.Run();
 
-      Device.Comm.ReadTimeout = t;
+      Device.Comm.ReadTimeout = readtimeout;
 
       #endregion
 

@@ -34,9 +34,9 @@ namespace Ppid.Pages
 			this._SerialnumberDescLabel = new System.Windows.Forms.Label();
 			this._SerialnumberTextBox = new System.Windows.Forms.TextBox();
 			this._CalibStdNextDescrLabel = new System.Windows.Forms.Label();
-			this._ResonseDescLabel = new System.Windows.Forms.Label();
-			this._ResonseDisplayNameTextBox = new System.Windows.Forms.TextBox();
-			this._ResonseCommonNameTextBox = new System.Windows.Forms.TextBox();
+			this._ResponseDescLabel = new System.Windows.Forms.Label();
+			this._ResponseDisplayNameTextBox = new System.Windows.Forms.TextBox();
+			this._ResponseCommonNameTextBox = new System.Windows.Forms.TextBox();
 			this._PidSerialnumberLabel = new System.Windows.Forms.Label();
 			this._PidSerialnumberTextBox = new System.Windows.Forms.TextBox();
 			this._PidLampSerialnumberLabel = new System.Windows.Forms.Label();
@@ -85,9 +85,9 @@ namespace Ppid.Pages
 			this._ValuesLayoutPanel.Controls.Add(this._SerialnumberDescLabel, 0, 0);
 			this._ValuesLayoutPanel.Controls.Add(this._SerialnumberTextBox, 1, 0);
 			this._ValuesLayoutPanel.Controls.Add(this._CalibStdNextDescrLabel, 0, 5);
-			this._ValuesLayoutPanel.Controls.Add(this._ResonseDescLabel, 0, 7);
-			this._ValuesLayoutPanel.Controls.Add(this._ResonseDisplayNameTextBox, 1, 7);
-			this._ValuesLayoutPanel.Controls.Add(this._ResonseCommonNameTextBox, 1, 8);
+			this._ValuesLayoutPanel.Controls.Add(this._ResponseDescLabel, 0, 7);
+			this._ValuesLayoutPanel.Controls.Add(this._ResponseDisplayNameTextBox, 1, 7);
+			this._ValuesLayoutPanel.Controls.Add(this._ResponseCommonNameTextBox, 1, 8);
 			this._ValuesLayoutPanel.Controls.Add(this._PidSerialnumberLabel, 3, 0);
 			this._ValuesLayoutPanel.Controls.Add(this._PidSerialnumberTextBox, 4, 0);
 			this._ValuesLayoutPanel.Controls.Add(this._PidLampSerialnumberLabel, 3, 1);
@@ -190,43 +190,43 @@ namespace Ppid.Pages
 			this._CalibStdNextDescrLabel.TabIndex = 33;
 			this._CalibStdNextDescrLabel.Text = "Next calibration";
 			// 
-			// _ResonseDescLabel
+			// _ResponseDescLabel
 			// 
-			this._ResonseDescLabel.AutoSize = true;
-			this._ResonseDescLabel.Font = new System.Drawing.Font("Tahoma", 9F);
-			this._ResonseDescLabel.Location = new System.Drawing.Point(3, 165);
-			this._ResonseDescLabel.Margin = new System.Windows.Forms.Padding(3, 6, 3, 3);
-			this._ResonseDescLabel.Name = "_ResonseDescLabel";
-			this._ResonseDescLabel.Size = new System.Drawing.Size(59, 14);
-			this._ResonseDescLabel.TabIndex = 33;
-			this._ResonseDescLabel.Text = "Response";
+			this._ResponseDescLabel.AutoSize = true;
+			this._ResponseDescLabel.Font = new System.Drawing.Font("Tahoma", 9F);
+			this._ResponseDescLabel.Location = new System.Drawing.Point(3, 165);
+			this._ResponseDescLabel.Margin = new System.Windows.Forms.Padding(3, 6, 3, 3);
+			this._ResponseDescLabel.Name = "_ResponseDescLabel";
+			this._ResponseDescLabel.Size = new System.Drawing.Size(59, 14);
+			this._ResponseDescLabel.TabIndex = 33;
+			this._ResponseDescLabel.Text = "Response";
 			// 
-			// _ResonseDisplayNameTextBox
+			// _ResponseDisplayNameTextBox
 			// 
-			this._ResonseDisplayNameTextBox.BackColor = System.Drawing.Color.WhiteSmoke;
-			this._ResonseDisplayNameTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-			this._ValuesLayoutPanel.SetColumnSpan(this._ResonseDisplayNameTextBox, 5);
-			this._ResonseDisplayNameTextBox.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this._ResonseDisplayNameTextBox.Location = new System.Drawing.Point(109, 165);
-			this._ResonseDisplayNameTextBox.Margin = new System.Windows.Forms.Padding(3, 6, 3, 3);
-			this._ResonseDisplayNameTextBox.Name = "_ResonseDisplayNameTextBox";
-			this._ResonseDisplayNameTextBox.ReadOnly = true;
-			this._ResonseDisplayNameTextBox.Size = new System.Drawing.Size(150, 15);
-			this._ResonseDisplayNameTextBox.TabIndex = 34;
-			this._ResonseDisplayNameTextBox.Text = "Isobutene";
+			this._ResponseDisplayNameTextBox.BackColor = System.Drawing.Color.WhiteSmoke;
+			this._ResponseDisplayNameTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
+			this._ValuesLayoutPanel.SetColumnSpan(this._ResponseDisplayNameTextBox, 5);
+			this._ResponseDisplayNameTextBox.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this._ResponseDisplayNameTextBox.Location = new System.Drawing.Point(109, 165);
+			this._ResponseDisplayNameTextBox.Margin = new System.Windows.Forms.Padding(3, 6, 3, 3);
+			this._ResponseDisplayNameTextBox.Name = "_ResponseDisplayNameTextBox";
+			this._ResponseDisplayNameTextBox.ReadOnly = true;
+			this._ResponseDisplayNameTextBox.Size = new System.Drawing.Size(150, 15);
+			this._ResponseDisplayNameTextBox.TabIndex = 34;
+			this._ResponseDisplayNameTextBox.Text = "Isobutene";
 			// 
-			// _ResonseCommonNameTextBox
+			// _ResponseCommonNameTextBox
 			// 
-			this._ResonseCommonNameTextBox.BackColor = System.Drawing.Color.WhiteSmoke;
-			this._ResonseCommonNameTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-			this._ValuesLayoutPanel.SetColumnSpan(this._ResonseCommonNameTextBox, 5);
-			this._ResonseCommonNameTextBox.Font = new System.Drawing.Font("Tahoma", 8F);
-			this._ResonseCommonNameTextBox.Location = new System.Drawing.Point(109, 186);
-			this._ResonseCommonNameTextBox.Name = "_ResonseCommonNameTextBox";
-			this._ResonseCommonNameTextBox.ReadOnly = true;
-			this._ResonseCommonNameTextBox.Size = new System.Drawing.Size(150, 13);
-			this._ResonseCommonNameTextBox.TabIndex = 34;
-			this._ResonseCommonNameTextBox.Text = "x 1.00 ( 2-Methylpropene )";
+			this._ResponseCommonNameTextBox.BackColor = System.Drawing.Color.WhiteSmoke;
+			this._ResponseCommonNameTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
+			this._ValuesLayoutPanel.SetColumnSpan(this._ResponseCommonNameTextBox, 5);
+			this._ResponseCommonNameTextBox.Font = new System.Drawing.Font("Tahoma", 8F);
+			this._ResponseCommonNameTextBox.Location = new System.Drawing.Point(109, 186);
+			this._ResponseCommonNameTextBox.Name = "_ResponseCommonNameTextBox";
+			this._ResponseCommonNameTextBox.ReadOnly = true;
+			this._ResponseCommonNameTextBox.Size = new System.Drawing.Size(150, 13);
+			this._ResponseCommonNameTextBox.TabIndex = 34;
+			this._ResponseCommonNameTextBox.Text = "x 1.00 ( 2-Methylpropene )";
 			// 
 			// _PidSerialnumberLabel
 			// 
@@ -598,9 +598,9 @@ namespace Ppid.Pages
 		private System.Windows.Forms.Label _CalibStdLastDescrLabel;
 		private System.Windows.Forms.TextBox _CalibStdNextValueTextBox;
 		private System.Windows.Forms.Label _CalibStdNextDescrLabel;
-		private System.Windows.Forms.Label _ResonseDescLabel;
-		private System.Windows.Forms.TextBox _ResonseDisplayNameTextBox;
-		private System.Windows.Forms.TextBox _ResonseCommonNameTextBox;
+		private System.Windows.Forms.Label _ResponseDescLabel;
+		private System.Windows.Forms.TextBox _ResponseDisplayNameTextBox;
+		private System.Windows.Forms.TextBox _ResponseCommonNameTextBox;
 		private System.Windows.Forms.Label _AlarmLoDescLabel;
 		private System.Windows.Forms.Label _AlarmHiDescLabel;
 		private System.Windows.Forms.TextBox _AlarmLoValueTextBox;

@@ -128,18 +128,18 @@ namespace Ppid.Pages
 		{
 			if (DeviceConnected)
 			{
-				_SerialnumberTextBox.Text = "#" + Device.ConfigFactory.DeviceSerialnumber.ToString();
-				_VersionValueTextBox.Text = ((Norletec.Instruments.Device)Device).Software;
-				_PidSerialnumberTextBox.Text = "#" + Device.ConfigPidFactory.ModuleSerialnumber.ToString();
-				_PidLampSerialnumberTextBox.Text = "#" + Device.ConfigPidFactory.LampSerialnumber.ToString();
+				_SerialnumberTextBox.Text = "#" + Device.ConfigFactory.DeviceSerialnumber;
+				_VersionValueTextBox.Text = Device.Software;
+				_PidSerialnumberTextBox.Text = "#" + Device.ConfigPidFactory.ModuleSerialnumber;
+				_PidLampSerialnumberTextBox.Text = "#" + Device.ConfigPidFactory.LampSerialnumber;
 				_CalibStdLastValueTextBox.Text = Device.ConfigSettings.CalibStdLast;
 				_CalibStdNextValueTextBox.Text = Device.ConfigSettings.CalibStdNext;
 				_CalibStdNextValueTextBox.ForeColor = Device.ConfigSettings.CalibStdExpired ? Color.Red : this.Parent.ForeColor; 
 				_CalibUsrLastValueTextBox.Text = Device.ConfigSettings.CalibUsrLast;
 				_CalibUsrNextValueTextBox.Text = Device.ConfigSettings.CalibUsrNext;
 				_CalibUsrNextValueTextBox.ForeColor = Device.ConfigSettings.CalibUsrExpired ? Color.Red : this.Parent.ForeColor;
-				_ResonseDisplayNameTextBox.Text = Device.ConfigSettings.ResponseDisplay;
-				_ResonseCommonNameTextBox.Text = "x " + Device.ConfigSettings.ResponseFactor.ToString() + " ( " + Device.ConfigSettings.ResponseCommon + " )";
+				_ResponseDisplayNameTextBox.Text = Device.ConfigSettings.ResponseDisplay;
+				_ResponseCommonNameTextBox.Text = "x " + Device.ConfigSettings.ResponseFactor + " ( " + Device.ConfigSettings.ResponseCommon + " )";
 				_AlarmLoValueTextBox.Text = Device.ConfigSettings.AlarmLevelLO + " ppm";
 				_AlarmHiValueTextBox.Text = Device.ConfigSettings.AlarmLevelHI + " ppm";
 				_AccuPercentTextBox.Text = Device.DeviceStatus.AccuPercent + " %";
@@ -155,8 +155,8 @@ namespace Ppid.Pages
 				_CalibStdNextValueTextBox.Text = String.Empty;
 				_CalibUsrLastValueTextBox.Text = String.Empty;
 				_CalibUsrNextValueTextBox.Text = String.Empty;
-				_ResonseDisplayNameTextBox.Text = String.Empty;
-				_ResonseCommonNameTextBox.Text = String.Empty;
+				_ResponseDisplayNameTextBox.Text = String.Empty;
+				_ResponseCommonNameTextBox.Text = String.Empty;
 				_AlarmLoValueTextBox.Text = String.Empty;
 				_AlarmHiValueTextBox.Text = String.Empty;
 				_AccuPercentTextBox.Text = String.Empty;

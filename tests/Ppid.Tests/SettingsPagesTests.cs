@@ -33,7 +33,7 @@ namespace Ppid.Tests
 			PageSettings page = new PageSettings();
 			using (Window window = new Window(page)) {
 				Assert.Equal("#PP-120345", Ui.Text(page, "_SerialnumberTextBox"));
-				Assert.Equal("x 1.00 ( 2-Methylpropene )", Ui.Text(page, "_ResonseCommonNameTextBox"));
+				Assert.Equal("x 1.00 ( 2-Methylpropene )", Ui.Text(page, "_ResponseCommonNameTextBox"));
 				Assert.Equal("50 ppm", Ui.Text(page, "_AlarmLoValueTextBox"));
 				Assert.Equal("78 %", Ui.Text(page, "_AccuPercentTextBox"));
 				Assert.Equal(System.Drawing.Color.Red, ((Control) Ui.Field(page, "_CalibUsrNextValueTextBox")).ForeColor);
