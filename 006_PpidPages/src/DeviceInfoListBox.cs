@@ -30,8 +30,8 @@ namespace Ppid.Pages {
                 e.DrawFocusRectangle();
 
                 if (0 > e.Index) {
-                    string s = "No instruments found";
-                    g.DrawString(s, this.Font, SystemBrushes.GrayText, 10, 10);
+                    string message = "No instruments found";
+                    g.DrawString(message, this.Font, SystemBrushes.GrayText, 10, 10);
                     return;
                 }
 
@@ -42,7 +42,7 @@ namespace Ppid.Pages {
                 if (null != _ItemImage) {
                     g.DrawImage(_ItemImage, rect.Left + 2, rect.Top);
                 }
-                bool selected = (0 != ((int)(e.State & DrawItemState.Selected)));
+                bool selected = (0 != (e.State & DrawItemState.Selected));
 
                 // Draw line separator
                 //

@@ -191,10 +191,10 @@ namespace Ppid.Pages {
                 //
                 string[] connections = CommUsb.GetActiveConnections();
                 foreach (string connection in connections) {
-                    string sn = Device.Identify(connection);
-                    if (null != sn && (string.IsNullOrEmpty(this.SearchFilter) || sn == this.SearchFilter)) {
-                        using (Device record = Device.CreateAndConnect(connection)) {
-                            _ListBox.Items.Add(record.Info);
+                    string ident = Device.Identify(connection);
+                    if (null != ident && (string.IsNullOrEmpty(this.SearchFilter) || ident == this.SearchFilter)) {
+                        using (Device device = Device.CreateAndConnect(connection)) {
+                            _ListBox.Items.Add(device.Info);
                         }
                     }
                 }

@@ -351,27 +351,27 @@ namespace Ppid.Pages
 
         var xmldoc1 = new XmlDocument { XmlResolver = null };
         xmldoc1.LoadXml(_ConfigSettingsTextBox.Text);
-        var xmlselement1 = xmldoc.CreateElement("Settings");
-        xmlselement1.InnerXml = xmldoc1.FirstChild.InnerXml;
-        xmlroot.AppendChild(xmlselement1);
+        var xmlelement1 = xmldoc.CreateElement("Settings");
+        xmlelement1.InnerXml = xmldoc1.FirstChild.InnerXml;
+        xmlroot.AppendChild(xmlelement1);
 
         var xmldoc2 = new XmlDocument { XmlResolver = null };
         xmldoc2.LoadXml(_ConfigFactoryTextBox.Text);
-        var xmlselement2 = xmldoc.CreateElement("FactorySettings");
-        xmlselement2.InnerXml = xmldoc2.FirstChild.InnerXml;
-        xmlroot.AppendChild(xmlselement2);
+        var xmlelement2 = xmldoc.CreateElement("FactorySettings");
+        xmlelement2.InnerXml = xmldoc2.FirstChild.InnerXml;
+        xmlroot.AppendChild(xmlelement2);
 
         var xmldoc3 = new XmlDocument { XmlResolver = null };
         xmldoc3.LoadXml(_ConfigPidFactoryTextBox.Text);
-        var xmlselement3 = xmldoc.CreateElement("PidFactorySettings");
-        xmlselement3.InnerXml = xmldoc3.FirstChild.InnerXml;
-        xmlroot.AppendChild(xmlselement3);
+        var xmlelement3 = xmldoc.CreateElement("PidFactorySettings");
+        xmlelement3.InnerXml = xmldoc3.FirstChild.InnerXml;
+        xmlroot.AppendChild(xmlelement3);
 
         var xmldoc4 = new XmlDocument { XmlResolver = null };
         xmldoc4.LoadXml(_ConfigResponseUserTextBox.Text);
-        var xmlselement4 = xmldoc.CreateElement("UserResponseList");
-        xmlselement4.InnerXml = xmldoc4.FirstChild.InnerXml;
-        xmlroot.AppendChild(xmlselement4);
+        var xmlelement4 = xmldoc.CreateElement("UserResponseList");
+        xmlelement4.InnerXml = xmldoc4.FirstChild.InnerXml;
+        xmlroot.AppendChild(xmlelement4);
 
         string filename = string.Concat("PPID status #", Device.Serialnumber, " ", DateTime.Now.FormatToFilenamePart(), ".xml");
         var dlg = new SaveFileDialog();

@@ -90,7 +90,6 @@ namespace Ppid.Pages
 					DeviceSelectDialog deviceselectdialog = new DeviceSelectDialog();
 					deviceselectdialog.HeadLine = "Choose your instrument ...";
 					if (System.Windows.Forms.DialogResult.OK != deviceselectdialog.ShowDialog(this)) return;
-					DeviceInfo selectitem = deviceselectdialog.SelectedItem;
 					LastConnection = deviceselectdialog.SelectedItem.Connection;
 					Device = new Norletec.Instruments.Ppid.Device();
 					Device.Connect(LastConnection);

@@ -44,9 +44,9 @@ namespace Ppid.Pages
 		{
 			this.SuspendLayout();
 			// 
-			// PageStorageMeas
+			// PageLoggingAlarm
 			// 
-			this.Name = "PageStorageMeas";
+			this.Name = "PageLoggingAlarm";
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
@@ -75,8 +75,7 @@ namespace Ppid.Pages
 		protected override void OnCreateReport( string outputpath, DateTime time )
 		{
 		    var template = ProgramSettings.TemplateLoggingAlarmPath;
-            var output = outputpath;
-		    DeviceReports.CreateLoggingAlarm( PageDeviceBase.Device, template, output, time );
+		    DeviceReports.CreateLoggingAlarm( PageDeviceBase.Device, template, outputpath, time );
 		}
 		#endregion
 	}

@@ -67,9 +67,9 @@ namespace Ppid.Pages
 		{
 			this.SuspendLayout();
 			// 
-			// PageStorageMeas
+			// PageLoggingDataAuto
 			// 
-			this.Name = "PageStorageMeas";
+			this.Name = "PageLoggingDataAuto";
 			this.ResumeLayout(false);
 			this.PerformLayout();
 

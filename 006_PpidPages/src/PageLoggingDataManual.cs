@@ -75,9 +75,9 @@ namespace Ppid.Pages
         {
             this.SuspendLayout();
             // 
-            // PageStorageMeas
+            // PageLoggingDataManual
             // 
-            this.Name = "PageStorageMeas";
+            this.Name = "PageLoggingDataManual";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

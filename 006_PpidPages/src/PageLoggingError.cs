@@ -73,9 +73,9 @@ namespace Ppid.Pages
         {
             this.SuspendLayout();
             // 
-            // PageStorageMeas
+            // PageLoggingError
             // 
-            this.Name = "PageStorageMeas";
+            this.Name = "PageLoggingError";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -44,9 +44,9 @@ namespace Ppid.Pages
 		{
 			this.SuspendLayout();
 			// 
-			// PageStorageMeas
+			// PageLoggingEvent
 			// 
-			this.Name = "PageStorageMeas";
+			this.Name = "PageLoggingEvent";
 			this.ResumeLayout(false);
 			this.PerformLayout();
 
@@ -76,8 +76,7 @@ namespace Ppid.Pages
 	    protected override void OnCreateReport(string outputpath, DateTime time)
 		{
 			string template = ProgramSettings.TemplateLoggingEventPath;
-			string output = outputpath;
-			DeviceReports.CreateLoggingEvent(PageDeviceBase.Device, template, output, time);
+			DeviceReports.CreateLoggingEvent(PageDeviceBase.Device, template, outputpath, time);
 		}
 		#endregion
 	}

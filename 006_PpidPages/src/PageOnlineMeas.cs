@@ -43,14 +43,14 @@ namespace Ppid.Pages
 		private Label _ControlDataIntervalDescLabel;
 		private LinkLabel _ControlDataIntervalLink;
 		private LinkLabel _ChartResetZoomLink;
-		private SeparatorLine separatorLine1;
+		private SeparatorLine _SeparatorLine1;
 		private TableLayoutPanel _ChartToolsLayoutPanel;
         private Label _ChartToolsSignalDescLabel;
         private Label _ChartToolsTimeDescLabel;
         private Label _ChartToolsSignalValueLabel;
         private Label _ChartToolsTimeValueLabel;
-        private Label label1;
-        private Label label2;
+        private Label _ChartToolsSignalUnitLabel;
+        private Label _ChartToolsTimeUnitLabel;
         private int _DataIntervalIndex = 0;
 
 		public PageOnlineMeas() : base()
@@ -385,7 +385,7 @@ namespace Ppid.Pages
             System.Windows.Forms.DataVisualization.Charting.ChartArea chartArea1 = new System.Windows.Forms.DataVisualization.Charting.ChartArea();
             System.Windows.Forms.DataVisualization.Charting.Series series1 = new System.Windows.Forms.DataVisualization.Charting.Series();
             this._LayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-            this.separatorLine1 = new Norletec.Gui.SeparatorLine();
+            this._SeparatorLine1 = new Norletec.Gui.SeparatorLine();
             this._Chart = new System.Windows.Forms.DataVisualization.Charting.Chart();
             this._ControlLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this._ControlSeparator3 = new Norletec.Gui.SeparatorLine();
@@ -410,8 +410,8 @@ namespace Ppid.Pages
             this._ChartToolsTimeDescLabel = new System.Windows.Forms.Label();
             this._ChartToolsSignalValueLabel = new System.Windows.Forms.Label();
             this._ChartToolsTimeValueLabel = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
+            this._ChartToolsSignalUnitLabel = new System.Windows.Forms.Label();
+            this._ChartToolsTimeUnitLabel = new System.Windows.Forms.Label();
             this._OnlineTimer = new System.Windows.Forms.Timer(this.components);
             this._LayoutPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._Chart)).BeginInit();
@@ -428,7 +428,7 @@ namespace Ppid.Pages
             this._LayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this._LayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this._LayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-            this._LayoutPanel.Controls.Add(this.separatorLine1, 0, 1);
+            this._LayoutPanel.Controls.Add(this._SeparatorLine1, 0, 1);
             this._LayoutPanel.Controls.Add(this._Chart, 0, 3);
             this._LayoutPanel.Controls.Add(this._ControlLayoutPanel, 2, 0);
             this._LayoutPanel.Controls.Add(this._SeparatorLine2, 1, 0);
@@ -445,14 +445,14 @@ namespace Ppid.Pages
             this._LayoutPanel.Size = new System.Drawing.Size(788, 484);
             this._LayoutPanel.TabIndex = 1;
             // 
-            // separatorLine1
+            // _SeparatorLine1
             // 
-            this.separatorLine1.Dock = System.Windows.Forms.DockStyle.Top;
-            this.separatorLine1.Location = new System.Drawing.Point(3, 55);
-            this.separatorLine1.Name = "separatorLine1";
-            this.separatorLine1.Size = new System.Drawing.Size(622, 4);
-            this.separatorLine1.TabIndex = 32;
-            this.separatorLine1.Text = "_SeparatorLine";
+            this._SeparatorLine1.Dock = System.Windows.Forms.DockStyle.Top;
+            this._SeparatorLine1.Location = new System.Drawing.Point(3, 55);
+            this._SeparatorLine1.Name = "_SeparatorLine1";
+            this._SeparatorLine1.Size = new System.Drawing.Size(622, 4);
+            this._SeparatorLine1.TabIndex = 32;
+            this._SeparatorLine1.Text = "_SeparatorLine";
             // 
             // _Chart
             // 
@@ -745,8 +745,8 @@ namespace Ppid.Pages
             this._ChartToolsLayoutPanel.Controls.Add(this._ChartToolsTimeDescLabel, 0, 1);
             this._ChartToolsLayoutPanel.Controls.Add(this._ChartToolsSignalValueLabel, 1, 0);
             this._ChartToolsLayoutPanel.Controls.Add(this._ChartToolsTimeValueLabel, 1, 1);
-            this._ChartToolsLayoutPanel.Controls.Add(this.label1, 2, 0);
-            this._ChartToolsLayoutPanel.Controls.Add(this.label2, 2, 1);
+            this._ChartToolsLayoutPanel.Controls.Add(this._ChartToolsSignalUnitLabel, 2, 0);
+            this._ChartToolsLayoutPanel.Controls.Add(this._ChartToolsTimeUnitLabel, 2, 1);
             this._ChartToolsLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this._ChartToolsLayoutPanel.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this._ChartToolsLayoutPanel.Location = new System.Drawing.Point(3, 65);
@@ -821,27 +821,27 @@ namespace Ppid.Pages
             this._ChartToolsTimeValueLabel.TabIndex = 26;
             this._ChartToolsTimeValueLabel.Text = "500";
             // 
-            // label1
+            // _ChartToolsSignalUnitLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label1.Location = new System.Drawing.Point(195, 3);
-            this.label1.Margin = new System.Windows.Forms.Padding(3);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(33, 16);
-            this.label1.TabIndex = 26;
-            this.label1.Text = "ppm";
+            this._ChartToolsSignalUnitLabel.AutoSize = true;
+            this._ChartToolsSignalUnitLabel.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this._ChartToolsSignalUnitLabel.Location = new System.Drawing.Point(195, 3);
+            this._ChartToolsSignalUnitLabel.Margin = new System.Windows.Forms.Padding(3);
+            this._ChartToolsSignalUnitLabel.Name = "_ChartToolsSignalUnitLabel";
+            this._ChartToolsSignalUnitLabel.Size = new System.Drawing.Size(33, 16);
+            this._ChartToolsSignalUnitLabel.TabIndex = 26;
+            this._ChartToolsSignalUnitLabel.Text = "ppm";
             // 
-            // label2
+            // _ChartToolsTimeUnitLabel
             // 
-            this.label2.AutoSize = true;
-            this.label2.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label2.Location = new System.Drawing.Point(195, 26);
-            this.label2.Margin = new System.Windows.Forms.Padding(3);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(27, 16);
-            this.label2.TabIndex = 26;
-            this.label2.Text = "sec";
+            this._ChartToolsTimeUnitLabel.AutoSize = true;
+            this._ChartToolsTimeUnitLabel.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this._ChartToolsTimeUnitLabel.Location = new System.Drawing.Point(195, 26);
+            this._ChartToolsTimeUnitLabel.Margin = new System.Windows.Forms.Padding(3);
+            this._ChartToolsTimeUnitLabel.Name = "_ChartToolsTimeUnitLabel";
+            this._ChartToolsTimeUnitLabel.Size = new System.Drawing.Size(27, 16);
+            this._ChartToolsTimeUnitLabel.TabIndex = 26;
+            this._ChartToolsTimeUnitLabel.Text = "sec";
             // 
             // _OnlineTimer
             // 
@@ -892,13 +892,13 @@ namespace Ppid.Pages
 		private void _InitializeData()
 		{
 			DataTable data = new DataTable("onlinedata");
-			DataColumn c;
+			DataColumn column;
 
-			c = data.Columns.Add("time");
-			c.DataType = typeof(int);
+			column = data.Columns.Add("time");
+			column.DataType = typeof(int);
 
-			c = data.Columns.Add("pid.signal");
-			c.DataType = typeof(double);
+			column = data.Columns.Add("pid.signal");
+			column.DataType = typeof(double);
 
 
 			_OnlineData = data;

@@ -202,16 +202,16 @@ namespace Ppid.Pages
 			try
 			{
 				var outputfolder = this._ReportFolderTextBox.Text;
-				var fd = new FolderBrowserDialog
+				var dialog = new FolderBrowserDialog
 				{
 					Description = "Choose output folder for reports",
 					SelectedPath = outputfolder,
 				};
-				if (DialogResult.OK == fd.ShowDialog())
+				if (DialogResult.OK == dialog.ShowDialog())
 				{
-					this._ReportFolderTextBox.Text = fd.SelectedPath;
+					this._ReportFolderTextBox.Text = dialog.SelectedPath;
 				}
-				fd.Dispose();
+				dialog.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -238,7 +238,7 @@ namespace Ppid.Pages
 					initialDirectory = Path.GetDirectoryName(path);
 					defaultFileName = Path.GetFileName(path);
 				}
-				var of = new OpenFileDialog()
+				var dialog = new OpenFileDialog()
 				{
 					RestoreDirectory = true,
 					Title = title,
@@ -249,12 +249,12 @@ namespace Ppid.Pages
 					FileName = defaultFileName,
 					InitialDirectory = initialDirectory,
 				};
-				var result = of.ShowDialog();
+				var result = dialog.ShowDialog();
 				if (result == DialogResult.OK)
 				{
-					this._ReportViewerPathTextBox.Text = of.FileName;
+					this._ReportViewerPathTextBox.Text = dialog.FileName;
 				}
-				of.Dispose();
+				dialog.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -267,7 +267,7 @@ namespace Ppid.Pages
 			}
 		}
 
-		private void _PathReportViewerInstallLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		private void _ReportViewerInstallLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			try
 			{
@@ -290,16 +290,16 @@ namespace Ppid.Pages
 			try
 			{
 				var outputfolder = this._OnlineDataFolderTextBox.Text;
-				var fd = new FolderBrowserDialog
+				var dialog = new FolderBrowserDialog
 				{
 					Description = "Choose output folder for online measurement data",
 					SelectedPath = outputfolder,
 				};
-				if (DialogResult.OK == fd.ShowDialog())
+				if (DialogResult.OK == dialog.ShowDialog())
 				{
-					this._OnlineDataFolderTextBox.Text = fd.SelectedPath;
+					this._OnlineDataFolderTextBox.Text = dialog.SelectedPath;
 				}
-				fd.Dispose();
+				dialog.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -317,16 +317,16 @@ namespace Ppid.Pages
 			try
 			{
 				var outputfolder = this._ResponsesFolderTextBox.Text;
-				var fd = new FolderBrowserDialog
+				var dialog = new FolderBrowserDialog
 				{
 					Description = "Choose output folder for response lists",
 					SelectedPath = outputfolder,
 				};
-				if (DialogResult.OK == fd.ShowDialog())
+				if (DialogResult.OK == dialog.ShowDialog())
 				{
-					this._ResponsesFolderTextBox.Text = fd.SelectedPath;
+					this._ResponsesFolderTextBox.Text = dialog.SelectedPath;
 				}
-				fd.Dispose();
+				dialog.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -752,7 +752,7 @@ namespace Ppid.Pages
 			this._ReportViewerInstallLink.Text = "Install Excel Viewer ...";
 			this._ReportViewerInstallLink.Visible = false;
 			this._ReportViewerInstallLink.VisitedLinkColor = System.Drawing.Color.SteelBlue;
-			this._ReportViewerInstallLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this._PathReportViewerInstallLink_LinkClicked);
+			this._ReportViewerInstallLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this._ReportViewerInstallLink_LinkClicked);
 			// 
 			// _OnlineDataFolderDescLabel
 			// 
@@ -939,47 +939,47 @@ namespace Ppid.Pages
 
 		private DialogResult RunTemplateOpenFileDialog(string title, string path, string defaultpath, out string newpath)
 		{
-			var of = new OpenFileDialog();
-			of.RestoreDirectory = true;
-			of.Title = title;
-			of.CheckFileExists = true;
-			of.CheckPathExists = true;
+			var dialog = new OpenFileDialog();
+			dialog.RestoreDirectory = true;
+			dialog.Title = title;
+			dialog.CheckFileExists = true;
+			dialog.CheckPathExists = true;
 			var ext = Path.GetExtension(defaultpath);
 			switch (ext)
 			{
 				case ".xlsx":
-					of.Filter = "Excel file (*.xlxs)|*.xlsx|All files (*.*)|*.*";
-					of.DefaultExt = ".xlsx";
+					dialog.Filter = "Excel file (*.xlxs)|*.xlsx|All files (*.*)|*.*";
+					dialog.DefaultExt = ".xlsx";
 					break;
 				case ".html":
-					of.Filter = "Html file (*.html)|*.html|All files (*.*)|*.*";
-					of.DefaultExt = ".html";
+					dialog.Filter = "Html file (*.html)|*.html|All files (*.*)|*.*";
+					dialog.DefaultExt = ".html";
 					break;
 				default:
 					throw new ArgumentException("Not supported extension '" + ext + "'");
 			}
 			if (File.Exists(path))
 			{
-				of.FileName = Path.GetFileName(path);
-				of.InitialDirectory = Path.GetDirectoryName(path);
+				dialog.FileName = Path.GetFileName(path);
+				dialog.InitialDirectory = Path.GetDirectoryName(path);
 			}
 			else if (IsValidFileName(path, true))
 			{
-				of.FileName = Path.GetFileName(path);
-				of.InitialDirectory = Path.GetDirectoryName(path);
+				dialog.FileName = Path.GetFileName(path);
+				dialog.InitialDirectory = Path.GetDirectoryName(path);
 			}
 			else
 			{
-				of.FileName = Path.GetFileName(defaultpath);
-				of.InitialDirectory = Path.GetDirectoryName(defaultpath);
+				dialog.FileName = Path.GetFileName(defaultpath);
+				dialog.InitialDirectory = Path.GetDirectoryName(defaultpath);
 			}
-			var result = of.ShowDialog();
+			var result = dialog.ShowDialog();
 			newpath = null;
 			if (DialogResult.OK == result)
 			{
-				newpath = of.FileName;
+				newpath = dialog.FileName;
 			}
-			of.Dispose();
+			dialog.Dispose();
 			return result;
 		}
 		#endregion Windows Form Designer Methods

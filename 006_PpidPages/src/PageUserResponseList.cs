@@ -223,19 +223,19 @@ namespace Ppid.Pages
       var enablededit = (1 == _ResponsesListBox.SelectedItems.Count);
       _ResponseEditButton.Enabled = (!_ModeEdit && valid && enablededit);
 
-      var datavalid = false;
+      var datachanged = false;
       if( null != _OriginalResponses )
       {
-        datavalid = (!_OriginalResponses.Equals(_WorkResponses));
+        datachanged = (!_OriginalResponses.Equals(_WorkResponses));
       }
-      _DataWriteButton.Enabled = (valid && datavalid);
+      _DataWriteButton.Enabled = (valid && datachanged);
 
       if( !_ModeEdit )
       {
         _ResponseEditHintTextLabel.Text = string.Empty;
       }
 
-      if( datavalid )
+      if( datachanged )
       {
         _ResponsesTextLabel.Text = "Responses ( not written to instrument )";
       }
@@ -256,7 +256,7 @@ namespace Ppid.Pages
       }
     }
 
-    private void _ResponseListBox_SelectedIndexChanged(object sender, EventArgs e)
+    private void _ResponsesListBox_SelectedIndexChanged(object sender, EventArgs e)
     {
       var selitem = (ResponseItem)_ResponsesListBox.SelectedItem;
       if( null == selitem )
@@ -499,7 +499,7 @@ namespace Ppid.Pages
             _ImportResponsesButton.TabIndex = 37;
             _ImportResponsesButton.Text = "Import from file";
             _ImportResponsesButton.UseVisualStyleBackColor = true;
-            _ImportResponsesButton.Click += new System.EventHandler(_ImportResponseListButton_Click);
+            _ImportResponsesButton.Click += new System.EventHandler(_ImportResponsesButton_Click);
             // 
             // _AddToResponsesButton
             // 
@@ -511,7 +511,7 @@ namespace Ppid.Pages
             _AddToResponsesButton.TabIndex = 37;
             _AddToResponsesButton.Text = "Add from file";
             _AddToResponsesButton.UseVisualStyleBackColor = true;
-            _AddToResponsesButton.Click += new System.EventHandler(_AddToResponseListButton_Click);
+            _AddToResponsesButton.Click += new System.EventHandler(_AddToResponsesButton_Click);
             // 
             // _ExportResponsesButton
             // 
@@ -523,7 +523,7 @@ namespace Ppid.Pages
             _ExportResponsesButton.TabIndex = 37;
             _ExportResponsesButton.Text = "Export to file";
             _ExportResponsesButton.UseVisualStyleBackColor = true;
-            _ExportResponsesButton.Click += new System.EventHandler(_ExportResponseLisButton_Click);
+            _ExportResponsesButton.Click += new System.EventHandler(_ExportResponsesButton_Click);
             // 
             // _ResponseRemoveButton
             // 
@@ -615,7 +615,7 @@ namespace Ppid.Pages
             _ResponsesListBox.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
             _ResponsesListBox.Size = new System.Drawing.Size(297, 410);
             _ResponsesListBox.TabIndex = 36;
-            _ResponsesListBox.SelectedIndexChanged += new System.EventHandler(_ResponseListBox_SelectedIndexChanged);
+            _ResponsesListBox.SelectedIndexChanged += new System.EventHandler(_ResponsesListBox_SelectedIndexChanged);
             // 
             // _ResponsesCountLabel
             // 
@@ -822,10 +822,10 @@ namespace Ppid.Pages
 
     private void _ResponseAddButton_Click(object sender, EventArgs e)
     {
-      var results = _WorkResponses.Count;
-      var resnum = results + 1;
-      var resident = string.Format("User {0:D2}", resnum);
-      _EditedResponseItem = new ResponseItem(resident, "Common", "Display", "1.00");
+      var count = _WorkResponses.Count;
+      var number = count + 1;
+      var ident = string.Format("User {0:D2}", number);
+      _EditedResponseItem = new ResponseItem(ident, "Common", "Display", "1.00");
       _EditedResponseItem.SetTagAdded();
 
       _IdentTextBox.Text = _EditedResponseItem.Ident;
@@ -1060,7 +1060,7 @@ namespace Ppid.Pages
       return valid;
     }
 
-    private void _ImportResponseListButton_Click(object sender, EventArgs e)
+    private void _ImportResponsesButton_Click(object sender, EventArgs e)
     {
       try
       {
@@ -1115,7 +1115,7 @@ namespace Ppid.Pages
       }
     }
 
-    private void _AddToResponseListButton_Click(object sender, EventArgs e)
+    private void _AddToResponsesButton_Click(object sender, EventArgs e)
     {
       try
       {
@@ -1169,7 +1169,7 @@ namespace Ppid.Pages
       }
     }
 
-    private void _ExportResponseLisButton_Click(object sender, EventArgs e)
+    private void _ExportResponsesButton_Click(object sender, EventArgs e)
     {
       try
       {

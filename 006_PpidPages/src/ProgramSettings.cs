@@ -9,7 +9,7 @@ namespace Ppid.Pages {
     /// </summary>
     public static class ProgramSettings {
 
-        // Therapy settings template path.
+        // Settings report template path.
         public static string TemplateSettingsPath;
 
         // Logging templates location.
