@@ -6,4 +6,4 @@ mono stubs/PpidSimulator/bin/Debug/net48/PpidSimulator.exe "$port" &
 simulator=$!
 trap 'kill $simulator' EXIT
 export MONO_IOMAP=all NORLETEC_CONNECTIONS="127.0.0.1:$port" PATH="$PWD/stubs/bin:$PATH"
-mono 004_PpidControlCenter/bin/Debug/net48/PpidControlCenter.exe
+mono PpidControlCenter/bin/Debug/net48/PpidControlCenter.exe
