@@ -315,7 +315,7 @@ namespace Ppid.Pages
             _ExportResponsesButton = new System.Windows.Forms.Button();
             _ResponseRemoveButton = new System.Windows.Forms.Button();
             SeparatorLine1 = new Norletec.Gui.SeparatorLine();
-            tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
+            _ColumnsLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             _ResponsesLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             _ResponsesTextLabel = new System.Windows.Forms.Label();
             _ResponsesListBox = new Norletec.Instruments.Ppid.ResponseListBox();
@@ -335,7 +335,7 @@ namespace Ppid.Pages
             _CancelEditButton = new System.Windows.Forms.Button();
             _LayoutPanel.SuspendLayout();
             _DataLayoutPanel.SuspendLayout();
-            tableLayoutPanel1.SuspendLayout();
+            _ColumnsLayoutPanel.SuspendLayout();
             _ResponsesLayoutPanel.SuspendLayout();
             _ResponseEditLayoutPanel.SuspendLayout();
             this.SuspendLayout();
@@ -348,7 +348,7 @@ namespace Ppid.Pages
             _LayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             _LayoutPanel.Controls.Add(_DataLayoutPanel, 2, 0);
             _LayoutPanel.Controls.Add(SeparatorLine1, 1, 0);
-            _LayoutPanel.Controls.Add(tableLayoutPanel1, 0, 0);
+            _LayoutPanel.Controls.Add(_ColumnsLayoutPanel, 0, 0);
             _LayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             _LayoutPanel.Location = new System.Drawing.Point(6, 60);
             _LayoutPanel.Name = "_LayoutPanel";
@@ -546,22 +546,22 @@ namespace Ppid.Pages
             SeparatorLine1.TabIndex = 29;
             SeparatorLine1.Text = "SeparatorLine1";
             // 
-            // tableLayoutPanel1
+            // _ColumnsLayoutPanel
             // 
-            tableLayoutPanel1.ColumnCount = 3;
-            tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 10F));
-            tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            tableLayoutPanel1.Controls.Add(_ResponsesLayoutPanel, 0, 0);
-            tableLayoutPanel1.Controls.Add(_ResponseEditLayoutPanel, 2, 0);
-            tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            tableLayoutPanel1.Location = new System.Drawing.Point(3, 3);
-            tableLayoutPanel1.Name = "tableLayoutPanel1";
-            tableLayoutPanel1.RowCount = 1;
-            tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
-            tableLayoutPanel1.Size = new System.Drawing.Size(620, 478);
-            tableLayoutPanel1.TabIndex = 30;
+            _ColumnsLayoutPanel.ColumnCount = 3;
+            _ColumnsLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            _ColumnsLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 10F));
+            _ColumnsLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            _ColumnsLayoutPanel.Controls.Add(_ResponsesLayoutPanel, 0, 0);
+            _ColumnsLayoutPanel.Controls.Add(_ResponseEditLayoutPanel, 2, 0);
+            _ColumnsLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            _ColumnsLayoutPanel.Location = new System.Drawing.Point(3, 3);
+            _ColumnsLayoutPanel.Name = "_ColumnsLayoutPanel";
+            _ColumnsLayoutPanel.RowCount = 1;
+            _ColumnsLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            _ColumnsLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            _ColumnsLayoutPanel.Size = new System.Drawing.Size(620, 478);
+            _ColumnsLayoutPanel.TabIndex = 30;
             // 
             // _ResponsesLayoutPanel
             // 
@@ -810,7 +810,7 @@ namespace Ppid.Pages
             _LayoutPanel.PerformLayout();
             _DataLayoutPanel.ResumeLayout(false);
             _DataLayoutPanel.PerformLayout();
-            tableLayoutPanel1.ResumeLayout(false);
+            _ColumnsLayoutPanel.ResumeLayout(false);
             _ResponsesLayoutPanel.ResumeLayout(false);
             _ResponsesLayoutPanel.PerformLayout();
             _ResponseEditLayoutPanel.ResumeLayout(false);
@@ -1387,7 +1387,7 @@ namespace Ppid.Pages
     private Button _ImportResponsesButton;
     private Button _AddToResponsesButton;
     private Button _ExportResponsesButton;
-    private TableLayoutPanel tableLayoutPanel1;
+    private TableLayoutPanel _ColumnsLayoutPanel;
     private TableLayoutPanel _ResponsesLayoutPanel;
     private Label _ResponsesTextLabel;
     private ResponseListBox _ResponsesListBox;

@@ -86,7 +86,7 @@ namespace Ppid.Tests
 		{
 			PageDeviceConfig page = new PageDeviceConfig();
 			using (new Window(page)) {
-				Ui.Call(page, "_ConnectionChangeItem_Click", new MenuItem("factory"), EventArgs.Empty);
+				Ui.Call(page, "_SelectConfigItem_Click", new MenuItem("factory"), EventArgs.Empty);
 				Ui.Find<Button>(page, "Read config").PerformClick();
 				Control edit = (Control) Ui.Field(page, "_ConfigContentTextBox");
 				Assert.Contains("<serial>M-4711</serial>", edit.Text);

@@ -153,8 +153,6 @@ namespace Norletec.Instruments.Gui
                 if (dialog.ShowDialog(this) != DialogResult.OK)
                     return;
 
-                DeviceInfo info = dialog.SelectedItem;
-
                 Connection = dialog.SelectedItem.Connection;
                 UpdateDeviceProperties();
             }

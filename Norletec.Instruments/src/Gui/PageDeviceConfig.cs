@@ -112,7 +112,7 @@ namespace Norletec.Instruments.Gui
 					xmlDocument.LoadXml(xmlText);
 					device.Comm.ReadTimeout = 10000;
 					device.TransmitSafe(_ConfigWriteCommand, xmlText);
-					if (0 == string.Compare(DialogResult.Yes.ToString(), MessageBox.Question("Reboot instrument ?").ToString(), StringComparison.OrdinalIgnoreCase))
+					if (DialogResult.Yes == MessageBox.Question("Reboot instrument ?"))
 					{
 						device.TransmitSafe("system.reboot");
 					}
@@ -141,7 +141,7 @@ namespace Norletec.Instruments.Gui
 				{
 					device.Comm.ReadTimeout = 10000;
 					device.TransmitSafe(_ConfigResetCommand);
-					if (0 == string.Compare(DialogResult.Yes.ToString(), MessageBox.Question("Reboot instrument ?").ToString(), StringComparison.OrdinalIgnoreCase))
+					if (DialogResult.Yes == MessageBox.Question("Reboot instrument ?"))
 					{
 						device.TransmitSafe("system.reboot");
 						MessageBox.Info("Wait until reboot complete");
@@ -242,7 +242,7 @@ namespace Norletec.Instruments.Gui
 				foreach (var name in _Configs)
 				{
 					var item = menu.MenuItems.Add(name);
-					item.Click += _ConnectionChangeItem_Click;
+					item.Click += _SelectConfigItem_Click;
 				}
 				menu.Show(this, PointToClient(Control.MousePosition));
 			}
@@ -253,7 +253,7 @@ namespace Norletec.Instruments.Gui
 			}
 		}
 
-		private void _ConnectionChangeItem_Click(object sender, EventArgs e)
+		private void _SelectConfigItem_Click(object sender, EventArgs e)
 		{
 			Cursor.Current = Cursors.WaitCursor;
 			try
