@@ -432,7 +432,7 @@ namespace Ppid.Pages
     private Norletec.Gui.SeparatorLine _DataSeparator3;
     private Norletec.Gui.FramePanel _DataFramePanel;
     private System.Windows.Forms.LinkLabel _DataOpenOutputFolderLink;
-    private Norletec.Gui.SeparatorLine SeparatorLine1;
+    private Norletec.Gui.SeparatorLine _SeparatorLine1;
     private System.Windows.Forms.LinkLabel _DataOpenReportFileLink;
     private Norletec.Gui.SeparatorLine _DataSeparator2;
     private System.Windows.Forms.LinkLabel _DataOpenMapsLink;
@@ -463,7 +463,7 @@ namespace Ppid.Pages
       this._DataOpenReportFileLink = new System.Windows.Forms.LinkLabel();
       this._DataFramePanel = new Norletec.Gui.FramePanel();
       this._DataGridView = new System.Windows.Forms.DataGridView();
-      this.SeparatorLine1 = new Norletec.Gui.SeparatorLine();
+      this._SeparatorLine1 = new Norletec.Gui.SeparatorLine();
       this._LayoutPanel.SuspendLayout();
       this._DataLayoutPanel.SuspendLayout();
       this._DataFramePanel.SuspendLayout();
@@ -478,7 +478,7 @@ namespace Ppid.Pages
       this._LayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
       this._LayoutPanel.Controls.Add(this._DataLayoutPanel, 2, 0);
       this._LayoutPanel.Controls.Add(this._DataFramePanel, 0, 0);
-      this._LayoutPanel.Controls.Add(this.SeparatorLine1, 1, 0);
+      this._LayoutPanel.Controls.Add(this._SeparatorLine1, 1, 0);
       this._LayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
       this._LayoutPanel.Location = new System.Drawing.Point(6, 60);
       this._LayoutPanel.Name = "_LayoutPanel";
@@ -690,14 +690,14 @@ namespace Ppid.Pages
       this._DataGridView.TabIndex = 25;
       this._DataGridView.VirtualMode = true;
       // 
-      // SeparatorLine1
+      // _SeparatorLine1
       // 
-      this.SeparatorLine1.Dock = System.Windows.Forms.DockStyle.Fill;
-      this.SeparatorLine1.Location = new System.Drawing.Point(631, 3);
-      this.SeparatorLine1.Name = "SeparatorLine1";
-      this.SeparatorLine1.Size = new System.Drawing.Size(8, 478);
-      this.SeparatorLine1.TabIndex = 29;
-      this.SeparatorLine1.Text = "SeparatorLine1";
+      this._SeparatorLine1.Dock = System.Windows.Forms.DockStyle.Fill;
+      this._SeparatorLine1.Location = new System.Drawing.Point(631, 3);
+      this._SeparatorLine1.Name = "_SeparatorLine1";
+      this._SeparatorLine1.Size = new System.Drawing.Size(8, 478);
+      this._SeparatorLine1.TabIndex = 29;
+      this._SeparatorLine1.Text = "_SeparatorLine1";
       // 
       // PageLoggingBase
       // 

@@ -309,12 +309,12 @@ namespace Ppid.Pages
             _DataSeparator3 = new Norletec.Gui.SeparatorLine();
             _ResponseAddButton = new System.Windows.Forms.Button();
             _ResponseEditButton = new System.Windows.Forms.Button();
-            SeparatorLine4 = new Norletec.Gui.SeparatorLine();
+            _SeparatorLine4 = new Norletec.Gui.SeparatorLine();
             _ImportResponsesButton = new System.Windows.Forms.Button();
             _AddToResponsesButton = new System.Windows.Forms.Button();
             _ExportResponsesButton = new System.Windows.Forms.Button();
             _ResponseRemoveButton = new System.Windows.Forms.Button();
-            SeparatorLine1 = new Norletec.Gui.SeparatorLine();
+            _SeparatorLine1 = new Norletec.Gui.SeparatorLine();
             _ColumnsLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             _ResponsesLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             _ResponsesTextLabel = new System.Windows.Forms.Label();
@@ -347,7 +347,7 @@ namespace Ppid.Pages
             _LayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             _LayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             _LayoutPanel.Controls.Add(_DataLayoutPanel, 2, 0);
-            _LayoutPanel.Controls.Add(SeparatorLine1, 1, 0);
+            _LayoutPanel.Controls.Add(_SeparatorLine1, 1, 0);
             _LayoutPanel.Controls.Add(_ColumnsLayoutPanel, 0, 0);
             _LayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             _LayoutPanel.Location = new System.Drawing.Point(6, 60);
@@ -370,7 +370,7 @@ namespace Ppid.Pages
             _DataLayoutPanel.Controls.Add(_DataSeparator3, 0, 12);
             _DataLayoutPanel.Controls.Add(_ResponseAddButton, 0, 4);
             _DataLayoutPanel.Controls.Add(_ResponseEditButton, 0, 5);
-            _DataLayoutPanel.Controls.Add(SeparatorLine4, 0, 7);
+            _DataLayoutPanel.Controls.Add(_SeparatorLine4, 0, 7);
             _DataLayoutPanel.Controls.Add(_ImportResponsesButton, 0, 8);
             _DataLayoutPanel.Controls.Add(_AddToResponsesButton, 0, 9);
             _DataLayoutPanel.Controls.Add(_ExportResponsesButton, 0, 10);
@@ -480,14 +480,14 @@ namespace Ppid.Pages
             _ResponseEditButton.UseVisualStyleBackColor = true;
             _ResponseEditButton.Click += new System.EventHandler(_ResponseEditButton_Click);
             // 
-            // SeparatorLine4
+            // _SeparatorLine4
             // 
-            SeparatorLine4.Dock = System.Windows.Forms.DockStyle.Top;
-            SeparatorLine4.Location = new System.Drawing.Point(3, 183);
-            SeparatorLine4.Name = "SeparatorLine4";
-            SeparatorLine4.Size = new System.Drawing.Size(142, 10);
-            SeparatorLine4.TabIndex = 35;
-            SeparatorLine4.Text = "SeparatorLine4";
+            _SeparatorLine4.Dock = System.Windows.Forms.DockStyle.Top;
+            _SeparatorLine4.Location = new System.Drawing.Point(3, 183);
+            _SeparatorLine4.Name = "_SeparatorLine4";
+            _SeparatorLine4.Size = new System.Drawing.Size(142, 10);
+            _SeparatorLine4.TabIndex = 35;
+            _SeparatorLine4.Text = "_SeparatorLine4";
             // 
             // _ImportResponsesButton
             // 
@@ -537,14 +537,14 @@ namespace Ppid.Pages
             _ResponseRemoveButton.UseVisualStyleBackColor = true;
             _ResponseRemoveButton.Click += new System.EventHandler(_ResponseRemoveButton_Click);
             // 
-            // SeparatorLine1
+            // _SeparatorLine1
             // 
-            SeparatorLine1.Dock = System.Windows.Forms.DockStyle.Fill;
-            SeparatorLine1.Location = new System.Drawing.Point(629, 3);
-            SeparatorLine1.Name = "SeparatorLine1";
-            SeparatorLine1.Size = new System.Drawing.Size(8, 478);
-            SeparatorLine1.TabIndex = 29;
-            SeparatorLine1.Text = "SeparatorLine1";
+            _SeparatorLine1.Dock = System.Windows.Forms.DockStyle.Fill;
+            _SeparatorLine1.Location = new System.Drawing.Point(629, 3);
+            _SeparatorLine1.Name = "_SeparatorLine1";
+            _SeparatorLine1.Size = new System.Drawing.Size(8, 478);
+            _SeparatorLine1.TabIndex = 29;
+            _SeparatorLine1.Text = "_SeparatorLine1";
             // 
             // _ColumnsLayoutPanel
             // 
@@ -1365,7 +1365,7 @@ namespace Ppid.Pages
     private Button _DataWriteButton;
     private SeparatorLine _DataSeparator3;
     private LinkLabel _DataOpenOutputFolderLink;
-    private SeparatorLine SeparatorLine1;
+    private SeparatorLine _SeparatorLine1;
     private SeparatorLine _DataSeparator2;
     private Button _ResponseAddButton;
     private Button _ResponseRemoveButton;
@@ -1383,7 +1383,7 @@ namespace Ppid.Pages
     private Button _ResponseEditButton;
     private Button _AcceptEditButton;
     private Button _CancelEditButton;
-    private SeparatorLine SeparatorLine4;
+    private SeparatorLine _SeparatorLine4;
     private Button _ImportResponsesButton;
     private Button _AddToResponsesButton;
     private Button _ExportResponsesButton;

@@ -18,12 +18,12 @@ namespace Ppid.Pages
 
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.TableLayoutPanel _LayoutPanel;
-		private System.Windows.Forms.Label _ListBoxTitleLabel;
-		private System.Windows.Forms.Label MinDateDescrLabel;
-		private System.Windows.Forms.Label MaxDateDescrLabel;
-		private System.Windows.Forms.Label MinDateValueLabel;
-		private System.Windows.Forms.Label MaxDateValueLabel;
-		private System.Windows.Forms.DateTimePicker DateTimePicker;
+		private System.Windows.Forms.Label _TitleLabel;
+		private System.Windows.Forms.Label _MinDateDescrLabel;
+		private System.Windows.Forms.Label _MaxDateDescrLabel;
+		private System.Windows.Forms.Label _MinDateValueLabel;
+		private System.Windows.Forms.Label _MaxDateValueLabel;
+		private System.Windows.Forms.DateTimePicker _DateTimePicker;
 
 		/// <summary>
 		/// The picker and both limit labels use this one pattern, so the limits read the same as
@@ -34,19 +34,19 @@ namespace Ppid.Pages
 		public PickDateTimeDialog()
 		{
 			InitializeComponent();
-			DateTimePicker.Format = DateTimePickerFormat.Custom;
-			DateTimePicker.CustomFormat = DateTimeFormat;
+			_DateTimePicker.Format = DateTimePickerFormat.Custom;
+			_DateTimePicker.CustomFormat = DateTimeFormat;
 		}
 
-		public DateTime Value { get {return DateTimePicker.Value; } set {DateTimePicker.Value = value;} }
+		public DateTime Value { get {return _DateTimePicker.Value; } set {_DateTimePicker.Value = value;} }
 
 		/// <summary>
 		/// Setting a limit also rewrites its label, so the label always shows the bound the picker
 		/// is enforcing.
 		/// </summary>
-		public DateTime MinDateTime { get { return DateTimePicker.MinDate; } set { DateTimePicker.MinDate = value; MinDateValueLabel.Text = value.ToString(DateTimeFormat); } }
+		public DateTime MinDateTime { get { return _DateTimePicker.MinDate; } set { _DateTimePicker.MinDate = value; _MinDateValueLabel.Text = value.ToString(DateTimeFormat); } }
 
-		public DateTime MaxDateTime { get { return DateTimePicker.MaxDate; } set { DateTimePicker.MaxDate = value; MaxDateValueLabel.Text = value.ToString(DateTimeFormat); } }
+		public DateTime MaxDateTime { get { return _DateTimePicker.MaxDate; } set { _DateTimePicker.MaxDate = value; _MaxDateValueLabel.Text = value.ToString(DateTimeFormat); } }
 
 		protected override void OnEnterPage()
 		{
@@ -94,12 +94,12 @@ namespace Ppid.Pages
 		private void InitializeComponent()
 		{
             this._LayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-            this._ListBoxTitleLabel = new System.Windows.Forms.Label();
-            this.MinDateDescrLabel = new System.Windows.Forms.Label();
-            this.MaxDateDescrLabel = new System.Windows.Forms.Label();
-            this.MinDateValueLabel = new System.Windows.Forms.Label();
-            this.MaxDateValueLabel = new System.Windows.Forms.Label();
-            this.DateTimePicker = new System.Windows.Forms.DateTimePicker();
+            this._TitleLabel = new System.Windows.Forms.Label();
+            this._MinDateDescrLabel = new System.Windows.Forms.Label();
+            this._MaxDateDescrLabel = new System.Windows.Forms.Label();
+            this._MinDateValueLabel = new System.Windows.Forms.Label();
+            this._MaxDateValueLabel = new System.Windows.Forms.Label();
+            this._DateTimePicker = new System.Windows.Forms.DateTimePicker();
             this._LayoutPanel.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -110,12 +110,12 @@ namespace Ppid.Pages
             this._LayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 100F));
             this._LayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this._LayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-            this._LayoutPanel.Controls.Add(this._ListBoxTitleLabel, 0, 0);
-            this._LayoutPanel.Controls.Add(this.MinDateDescrLabel, 0, 2);
-            this._LayoutPanel.Controls.Add(this.MaxDateDescrLabel, 0, 3);
-            this._LayoutPanel.Controls.Add(this.MinDateValueLabel, 1, 2);
-            this._LayoutPanel.Controls.Add(this.MaxDateValueLabel, 1, 3);
-            this._LayoutPanel.Controls.Add(this.DateTimePicker, 0, 1);
+            this._LayoutPanel.Controls.Add(this._TitleLabel, 0, 0);
+            this._LayoutPanel.Controls.Add(this._MinDateDescrLabel, 0, 2);
+            this._LayoutPanel.Controls.Add(this._MaxDateDescrLabel, 0, 3);
+            this._LayoutPanel.Controls.Add(this._MinDateValueLabel, 1, 2);
+            this._LayoutPanel.Controls.Add(this._MaxDateValueLabel, 1, 3);
+            this._LayoutPanel.Controls.Add(this._DateTimePicker, 0, 1);
             this._LayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this._LayoutPanel.Location = new System.Drawing.Point(6, 42);
             this._LayoutPanel.Name = "_LayoutPanel";
@@ -127,66 +127,66 @@ namespace Ppid.Pages
             this._LayoutPanel.Size = new System.Drawing.Size(380, 176);
             this._LayoutPanel.TabIndex = 6;
             // 
-            // _ListBoxTitleLabel
+            // _TitleLabel
             // 
-            this._ListBoxTitleLabel.AutoSize = true;
-            this._ListBoxTitleLabel.Location = new System.Drawing.Point(3, 3);
-            this._ListBoxTitleLabel.Margin = new System.Windows.Forms.Padding(3);
-            this._ListBoxTitleLabel.Name = "_ListBoxTitleLabel";
-            this._ListBoxTitleLabel.Size = new System.Drawing.Size(66, 13);
-            this._ListBoxTitleLabel.TabIndex = 7;
-            this._ListBoxTitleLabel.Text = "Select Date:";
+            this._TitleLabel.AutoSize = true;
+            this._TitleLabel.Location = new System.Drawing.Point(3, 3);
+            this._TitleLabel.Margin = new System.Windows.Forms.Padding(3);
+            this._TitleLabel.Name = "_TitleLabel";
+            this._TitleLabel.Size = new System.Drawing.Size(66, 13);
+            this._TitleLabel.TabIndex = 7;
+            this._TitleLabel.Text = "Select Date:";
             // 
-            // MinDateDescrLabel
+            // _MinDateDescrLabel
             // 
-            this.MinDateDescrLabel.AutoSize = true;
-            this.MinDateDescrLabel.Location = new System.Drawing.Point(3, 141);
-            this.MinDateDescrLabel.Margin = new System.Windows.Forms.Padding(3);
-            this.MinDateDescrLabel.Name = "MinDateDescrLabel";
-            this.MinDateDescrLabel.Size = new System.Drawing.Size(52, 13);
-            this.MinDateDescrLabel.TabIndex = 7;
-            this.MinDateDescrLabel.Text = "Min date:";
+            this._MinDateDescrLabel.AutoSize = true;
+            this._MinDateDescrLabel.Location = new System.Drawing.Point(3, 141);
+            this._MinDateDescrLabel.Margin = new System.Windows.Forms.Padding(3);
+            this._MinDateDescrLabel.Name = "_MinDateDescrLabel";
+            this._MinDateDescrLabel.Size = new System.Drawing.Size(52, 13);
+            this._MinDateDescrLabel.TabIndex = 7;
+            this._MinDateDescrLabel.Text = "Min date:";
             // 
-            // MaxDateDescrLabel
+            // _MaxDateDescrLabel
             // 
-            this.MaxDateDescrLabel.AutoSize = true;
-            this.MaxDateDescrLabel.Location = new System.Drawing.Point(3, 160);
-            this.MaxDateDescrLabel.Margin = new System.Windows.Forms.Padding(3);
-            this.MaxDateDescrLabel.Name = "MaxDateDescrLabel";
-            this.MaxDateDescrLabel.Size = new System.Drawing.Size(56, 13);
-            this.MaxDateDescrLabel.TabIndex = 7;
-            this.MaxDateDescrLabel.Text = "Max date:";
+            this._MaxDateDescrLabel.AutoSize = true;
+            this._MaxDateDescrLabel.Location = new System.Drawing.Point(3, 160);
+            this._MaxDateDescrLabel.Margin = new System.Windows.Forms.Padding(3);
+            this._MaxDateDescrLabel.Name = "_MaxDateDescrLabel";
+            this._MaxDateDescrLabel.Size = new System.Drawing.Size(56, 13);
+            this._MaxDateDescrLabel.TabIndex = 7;
+            this._MaxDateDescrLabel.Text = "Max date:";
             // 
-            // MinDateValueLabel
+            // _MinDateValueLabel
             // 
-            this.MinDateValueLabel.AutoSize = true;
-            this._LayoutPanel.SetColumnSpan(this.MinDateValueLabel, 3);
-            this.MinDateValueLabel.Location = new System.Drawing.Point(75, 141);
-            this.MinDateValueLabel.Margin = new System.Windows.Forms.Padding(3);
-            this.MinDateValueLabel.Name = "MinDateValueLabel";
-            this.MinDateValueLabel.Size = new System.Drawing.Size(0, 13);
-            this.MinDateValueLabel.TabIndex = 7;
+            this._MinDateValueLabel.AutoSize = true;
+            this._LayoutPanel.SetColumnSpan(this._MinDateValueLabel, 3);
+            this._MinDateValueLabel.Location = new System.Drawing.Point(75, 141);
+            this._MinDateValueLabel.Margin = new System.Windows.Forms.Padding(3);
+            this._MinDateValueLabel.Name = "_MinDateValueLabel";
+            this._MinDateValueLabel.Size = new System.Drawing.Size(0, 13);
+            this._MinDateValueLabel.TabIndex = 7;
             // 
-            // MaxDateValueLabel
+            // _MaxDateValueLabel
             // 
-            this.MaxDateValueLabel.AutoSize = true;
-            this._LayoutPanel.SetColumnSpan(this.MaxDateValueLabel, 3);
-            this.MaxDateValueLabel.Location = new System.Drawing.Point(75, 160);
-            this.MaxDateValueLabel.Margin = new System.Windows.Forms.Padding(3);
-            this.MaxDateValueLabel.Name = "MaxDateValueLabel";
-            this.MaxDateValueLabel.Size = new System.Drawing.Size(0, 13);
-            this.MaxDateValueLabel.TabIndex = 7;
+            this._MaxDateValueLabel.AutoSize = true;
+            this._LayoutPanel.SetColumnSpan(this._MaxDateValueLabel, 3);
+            this._MaxDateValueLabel.Location = new System.Drawing.Point(75, 160);
+            this._MaxDateValueLabel.Margin = new System.Windows.Forms.Padding(3);
+            this._MaxDateValueLabel.Name = "_MaxDateValueLabel";
+            this._MaxDateValueLabel.Size = new System.Drawing.Size(0, 13);
+            this._MaxDateValueLabel.TabIndex = 7;
             // 
-            // DateTimePicker
+            // _DateTimePicker
             // 
-            this.DateTimePicker.CalendarFont = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this._LayoutPanel.SetColumnSpan(this.DateTimePicker, 3);
-            this.DateTimePicker.Dock = System.Windows.Forms.DockStyle.Left;
-            this.DateTimePicker.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.DateTimePicker.Location = new System.Drawing.Point(3, 22);
-            this.DateTimePicker.Name = "DateTimePicker";
-            this.DateTimePicker.Size = new System.Drawing.Size(247, 23);
-            this.DateTimePicker.TabIndex = 8;
+            this._DateTimePicker.CalendarFont = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this._LayoutPanel.SetColumnSpan(this._DateTimePicker, 3);
+            this._DateTimePicker.Dock = System.Windows.Forms.DockStyle.Left;
+            this._DateTimePicker.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this._DateTimePicker.Location = new System.Drawing.Point(3, 22);
+            this._DateTimePicker.Name = "_DateTimePicker";
+            this._DateTimePicker.Size = new System.Drawing.Size(247, 23);
+            this._DateTimePicker.TabIndex = 8;
             // 
             // PickDateTimeDialog
             // 
